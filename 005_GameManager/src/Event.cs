@@ -1,0 +1,15 @@
+namespace GameManager
+{
+    using Script;
+    using GameObject;
+
+
+    class Event
+    {
+        public Event()
+        {
+        }
+
+        
+    }
+}

@@ -1,0 +1,11 @@
+using Mathematics;
+using SemanticProxy.Skill;
+using SemanticProxy.Effect;
+
+namespace GameObject
+{
+    public struct HitArgs
+    {
+        public Vector3 v3CollisionPos;      // 发生碰撞的位置
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using Script;
+using Mathematics;
+
+
+namespace GameObject
+{
+    namespace Anchor
+    {
+        using DeviceID = UInt32;
+
+        class SceneAnchor
+        {
+        }
+    };
+};

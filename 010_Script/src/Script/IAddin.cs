@@ -1,0 +1,10 @@
+namespace Script
+{
+    using Mathematics;
+    public interface IAddin
+    {
+        bool Initialize(Table G);
+        bool Uninitialize();
+        void Activate();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ScriptPlugin
+{
+    public interface IPlugin
+    {
+        bool Load();
+        bool Unload();
+
+        void Update();
+    }
+}
