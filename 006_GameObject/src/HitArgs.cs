@@ -1,6 +1,4 @@
 using Mathematics;
-using SemanticProxy.Skill;
-using SemanticProxy.Effect;
 
 namespace GameObject
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using GameEvent;
-using GameWorldProxy;
 
 using Script;
 using ScriptCommon;
@@ -5524,7 +5523,7 @@ namespace GameObject
                 eDefenceState = DefenceStates.DS_Normal;
             }
             long currentTime = GameEvent.GameWorldEvent.GetElapsedMilliseconds();
-            long BeginTime = GameWorldProxy.InputControl.Instance.GetDownTime(GameWorldProxy.InputControl.InputState.Defend);
+            long BeginTime = InputControl.Instance.GetDownTime(InputControl.InputState.Defend);
             long currentTick = currentTime - BeginTime;
 
             if (skillState.v3ParryTime.X < currentTick && currentTick <= skillState.v3ParryTime.Y)

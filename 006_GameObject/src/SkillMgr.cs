@@ -5,13 +5,6 @@ using GameEvent;
 
 namespace GameObject
 {
-    public enum SkillAddReturn
-    {
-        Unknown,
-        Success,
-        Already,
-    }
-
     public class SkillMgr
     {
         static Script.Table playerSkillTree = null;

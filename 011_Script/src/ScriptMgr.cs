@@ -46,6 +46,7 @@ namespace Script
                 };
 
                 LoadScripts();
+                WatchScriptDirectory();
             }
             catch (System.Exception ex)
             {
@@ -98,6 +99,9 @@ namespace Script
         }
         private void LoadScript(ScriptUnit unit, string strPath, string strClassName, string strMD5)
         {
+            unit.Name = System.IO.Path.GetFileName(strPath.Replace('\\', '/'));
+            unit.ClassName = strClassName;
+            unit.MD5 = strMD5 ?? GetMD5FromFile(strPath);
             try
             {
                 unit.Ass = System.Reflection.Assembly.LoadFrom(strPath);
@@ -173,7 +177,7 @@ namespace Script
             {
                 m_Watcher = new FileSystemWatcher();
                 string appPath = AppDomain.CurrentDomain.BaseDirectory; //获取应用程序的路径
-                string scriptPath = Path.Combine(appPath, "..\\Script\\");
+                string scriptPath = Path.Combine(appPath, "..", "Script");
                 m_Watcher.Path = scriptPath;
                 m_Watcher.Filter = "*.dll";
                 m_Watcher.Changed += new FileSystemEventHandler(M_Watcher_Changed);

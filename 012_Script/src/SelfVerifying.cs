@@ -1,7 +1,4 @@
 using System;
-using GameWorldCore;
-using GameWorldAddin;
-using GameWorldScript;
 
 namespace Script
 {
@@ -20,7 +17,7 @@ namespace Script
         /// 初始化场景，主要是向事件发生器添加本脚本品关心的事件
         /// </summary>
         /// <param name="G">Lua中用于指代脚本的全局环境的引用，不必关心</param>
-        public bool Initialize(LuaInterface.Table G)
+        public bool Initialize(Table G)
         {
             Debug.Output("Self Checking Script Initialize.");
 

@@ -89,7 +89,7 @@ namespace TableHelperLibrary
             {
                 if (databaseName != TableHelper.CurrentDatabaseName)
                 {
-                    DataTable useTable = TableHelper.GetDataTable(tableName, sqlCommandText, databaseName);
+                    DataTable useTable = _TableHelper.GetDataTable(tableName, sqlCommandText, databaseName);
                     tableGroup.Add(useTable);
                 }
             }

@@ -58,7 +58,7 @@ namespace TableHelperLibrary
         /// </summary>
         public static int ClearUserLock()
         {
-            string sql = "DELETE FROM {ApplicationSetting.LockRowInfoTableName} WHERE IPAddress = '{ipAddress}' AND UserName = '{userName}'";
+            string sql = $"DELETE FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE IPAddress = '{ipAddress}' AND UserName = '{userName}'";
             return TableHelper.ExecuteCommand("sys_lock_row", sql);
         }
 
@@ -67,7 +67,7 @@ namespace TableHelperLibrary
         /// </summary>
         public static void ClearLock(DateTime endTime)
         {
-            string sql = "DELETE FROM {ApplicationSetting.LockRowInfoTableName} WHERE OperateTime < '{GameDesignerToolsHelper.Helper.GetFormattedDateTimeDisplayString(endTime)}'";
+            string sql = $"DELETE FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE OperateTime < '{GameDesignerToolsHelper.Helper.GetFormattedDateTimeDisplayString(endTime)}'";
             TableHelper.ExecuteCommand("sys_lock_row", sql);
         }
 
@@ -78,7 +78,7 @@ namespace TableHelperLibrary
         {
             string beginTimeFormattedString = Helper.GetFormattedDateTimeDisplayString(beginTime);
             string endTimeFormattedString = Helper.GetFormattedDateTimeDisplayString(endTime);
-            string sql = "DELETE FROM {ApplicationSetting.LockRowInfoTableName} WHERE OperateTime BETWEEN '{beginTimeFormattedString}' AND '{endTimeFormattedString}'";
+            string sql = $"DELETE FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE OperateTime BETWEEN '{beginTimeFormattedString}' AND '{endTimeFormattedString}'";
             TableHelper.ExecuteCommand("sys_lock_row", sql);
         }
 
@@ -87,7 +87,7 @@ namespace TableHelperLibrary
         /// </summary>
         public static int ClearEmptyLock()
         {
-            string sql = "DELETE FROM {ApplicationSetting.LockRowInfoTableName} WHERE IPAddress IS NULL";
+            string sql = $"DELETE FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE IPAddress IS NULL";
             return TableHelper.ExecuteCommand("sys_lock_row", sql);
         }
 
@@ -105,7 +105,7 @@ namespace TableHelperLibrary
         private DataTable GetLockInfoTable(object[] keys)
         {
             string keyString = GetKeyString(keys);
-            string sql = "SELECT * FROM {ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
+            string sql = $"SELECT * FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
             DataTable dt = TableHelper.GetDataTable("sys_lock_row", sql);
             return dt;
         }
@@ -206,7 +206,7 @@ namespace TableHelperLibrary
         {
             if (keys == null || keys.Length == 0) return 0;
             string keyString = GetKeyString(keys);
-            string sql = "SELECT Version FROM {ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
+            string sql = $"SELECT Version FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
             object obj = TableHelper.ExecuteCommandWithResult("sys_lock_row", sql);
             int version = Helper.GetDatabaseIntValue(obj, 0);
             return version;
@@ -219,7 +219,7 @@ namespace TableHelperLibrary
         {
             if (keys == null || keys.Length == 0) return "";
             string keyString = GetKeyString(keys);
-            string sql = "SELECT UserName FROM {ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
+            string sql = $"SELECT UserName FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
             object obj = TableHelper.ExecuteCommandWithResult("sys_lock_row", sql);
             string userName = obj as string ?? "";
             return userName;

@@ -81,6 +81,7 @@ namespace TableHelperLibrary
             ClearTableRopRowDic();
             ConfigManager.LoadConnectionConfigValue();
             currentDatabaseName = databaseName;
+            BranchInfo.Init(databaseName);
             Inited = true;
         }
         public static void Uninit()
@@ -324,7 +325,7 @@ namespace TableHelperLibrary
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < columnNameGroup.Length; i++)
             {
-                builder.Append("[{columnNameGroup[i]}] = '{keys[i]}' AND ");
+                builder.Append($"[{columnNameGroup[i]}] = '{keys[i]}' AND ");
             }
             builder.Remove(builder.Length - 5, 5);
             return builder.ToString();
@@ -344,7 +345,7 @@ namespace TableHelperLibrary
             {
                 if (checkKeyConflict && row.RowState == DataRowState.Added && !CheckAndAddDataRow(table.TableName, row))
                 {
-                    Helper.ShowInformationBox("数据表 {table.TableName} ID冲突！", "更新数据表");
+                    Helper.ShowInformationBox($"数据表 {table.TableName} ID冲突！", "更新数据表");
                     updateSave = false;
                 }
             }
@@ -443,19 +444,19 @@ namespace TableHelperLibrary
             string idTableName = IdFactory.CheckID(tableName, keys, currentDatabaseName);
             if (!string.IsNullOrEmpty(idTableName))
             {
-                throw new Exception("ID在 {databaseName} 已存在！");
+                throw new Exception($"ID在 {idTableName} 已存在！");
             }
             StringBuilder builder = new StringBuilder();
-            builder.Append("INSERT INTO {tableName} (");
+            builder.Append($"INSERT INTO {tableName} (");
             foreach (string fieldName in fieldNameGroup)
             {
-                builder.Append("[{fieldName}], ");
+                builder.Append($"[{fieldName}], ");
             }
             builder.Remove(builder.Length - 2, 2);
             builder.Append(") VALUES (");
             foreach (object fieldValue in fieldValueGroup)
             {
-                builder.Append("'{fieldValue}', ");
+                builder.Append($"'{fieldValue}', ");
             }
             builder.Remove(builder.Length - 2, 2);
             builder.Append(")");
@@ -468,7 +469,7 @@ namespace TableHelperLibrary
             {
                 return 0;
             }
-            string sqlString = "DELETE FROM {tableName} WHERE {filter}";
+            string sqlString = $"DELETE FROM {tableName} WHERE {filter}";
             int result = ExecuteCommand(tableName, sqlString);
             return result;
         }
@@ -515,10 +516,10 @@ namespace TableHelperLibrary
         }
         public static int GetMaxID(string tableName, string fieldName, string condition)
         {
-            string sqlString = "SELECT MAX([{fieldName}]) FROM {tableName}";
+            string sqlString = $"SELECT MAX([{fieldName}]) FROM {tableName}";
             if (!string.IsNullOrEmpty(condition))
             {
-                sqlString = "{sqlString} WHERE {condition}";
+                sqlString = $"{sqlString} WHERE {condition}";
             }
             int nextID = 1;
             object scalar = ExecuteCommandWithResult(tableName, sqlString);
@@ -530,7 +531,7 @@ namespace TableHelperLibrary
         }
         public static int GetLastID(string tableName, string fieldName)
         {
-            string sqlString = "SELECT LastID FROM {ApplicationSetting.IDPoolTableName} WHERE TableName = '{tableName}' AND FieldName = '{fieldName}'";
+            string sqlString = $"SELECT LastID FROM {ApplicationSetting.IDPoolTableName} WHERE TableName = '{tableName}' AND FieldName = '{fieldName}'";
             object scalar = ExecuteCommandWithResult("sys_id_pool", sqlString);
 			return Helper.GetDatabaseIntValue(scalar, 0);
         }
@@ -539,7 +540,7 @@ namespace TableHelperLibrary
         /// </summary>
         public static void UpdateIDPool(string tableName, string fieldName, int newLastID)
         {
-            string filter = "TableName = '{tableName}' AND FieldName = '{fieldName}'";
+            string filter = $"TableName = '{tableName}' AND FieldName = '{fieldName}'";
             using (DataTable dataTable = GetDataTable("sys_id_pool", filter, null))
             {
                 DataRow dataRow = null;
@@ -597,15 +598,15 @@ namespace TableHelperLibrary
                 return "";
             }
             StringBuilder builder = new StringBuilder();
-            builder.Append("UPDATE {tableName} SET ");
+            builder.Append($"UPDATE {tableName} SET ");
             for (int i = 0; i < fieldNameGroup.Length; i++)
             {
-                builder.Append("[{fieldNameGroup[i]}] = {fieldValueGroup[i]}, ");
+                builder.Append($"[{fieldNameGroup[i]}] = {fieldValueGroup[i]}, ");
             }
             builder.Remove(builder.Length - 2, 2);
             if (!string.IsNullOrEmpty(filter))
             {
-                builder.Append(" WHERE {filter}");
+                builder.Append($" WHERE {filter}");
             }
             return builder.ToString();
         }
@@ -701,14 +702,14 @@ namespace TableHelperLibrary
 
         internal static string GetSqlString(string tableName, string filter, string order)
         {
-            string sqlString = "SELECT * FROM {tableName}";
+            string sqlString = $"SELECT * FROM {tableName}";
             if (!string.IsNullOrEmpty(filter))
             {
-                sqlString += " WHERE {filter}";
+                sqlString += $" WHERE {filter}";
             }
             if (!string.IsNullOrEmpty(order))
             {
-                sqlString += " ORDER BY {order}";
+                sqlString += $" ORDER BY {order}";
             }
             return sqlString;
         }
@@ -781,7 +782,7 @@ namespace TableHelperLibrary
         {
             List<string> columnNameGroup = new List<string>();
 
-            string filter = "SELECT name FROM {ApplicationSetting.SysColumnTableName} WHERE id = object_id('{tableName}') ORDER BY name ASC";
+            string filter = $"SELECT name FROM {ApplicationSetting.SysColumnTableName} WHERE id = object_id('{tableName}') ORDER BY name ASC";
             using (DataTable dataTable = GetDataTable("syscolumns", filter))
             {
                 foreach (DataRow dataRow in dataTable.Rows)
@@ -795,7 +796,7 @@ namespace TableHelperLibrary
 
         public static bool IsExportServerFile(string tableName)
         {
-            string filter = "SELECT ServerFile FROM {ApplicationSetting.TableExportConfigTableName} WHERE TableName = '{tableName}'";
+            string filter = $"SELECT ServerFile FROM {ApplicationSetting.TableExportConfigTableName} WHERE TableName = '{tableName}'";
             object scalar = ExecuteCommandWithResult("sys_export_table_cfg", filter);
             return Helper.GetDatabaseIntValue(scalar, 0) == 1;
         }
@@ -817,10 +818,10 @@ namespace TableHelperLibrary
         }
         public static DataTable GetApplicationErrorLog(string filter)
         {
-            string sqlString = "SELECT * FROM {ApplicationSetting.ApplicationErrorLogTableName} WHERE {filter}";
+            string sqlString = $"SELECT * FROM {ApplicationSetting.ApplicationErrorLogTableName} WHERE {filter}";
             if (string.IsNullOrEmpty(filter))
             {
-                sqlString = "SELECT * FROM {ApplicationSetting.ApplicationErrorLogTableName}";
+                sqlString = $"SELECT * FROM {ApplicationSetting.ApplicationErrorLogTableName}";
             }
             DataTable dataTable = _TableHelper.GetDataTable("ApplicationErrorLog", sqlString, LogDatabaseName);
             return dataTable;
@@ -835,7 +836,7 @@ namespace TableHelperLibrary
             {
                 return "";
             }
-            return "{databaseName}_Record";
+            return $"{databaseName}_Record";
         }
         #endregion
     }

@@ -30,7 +30,7 @@ namespace TableHelperLibrary
         }
         public bool Lock()
         {
-            string filter = "SELECT * FROM {ApplicationSetting.LockTableInfoTableName} WHERE TableName = '{tableName}'";
+            string filter = $"SELECT * FROM {Utils.ApplicationSetting.LockTableInfoTableName} WHERE TableName = '{tableName}'";
             using (DataTable dataTable = TableHelper.GetDataTable("sys_lock_table", filter))
             {
                 if (dataTable.Rows.Count > 0)
@@ -57,7 +57,7 @@ namespace TableHelperLibrary
                     {
                         string hostName = dataRow["LockHostName"].ToString();
                         string lockUserName = UserInfoHelper.GetChineseName(hostName);
-                        Helper.ShowInformationBox("数据表已被 {lockUserName} 锁定！", MessageTitle);
+                        Helper.ShowInformationBox($"数据表已被 {lockUserName} 锁定！", MessageTitle);
                         return false;
                     }
                 }
@@ -77,7 +77,7 @@ namespace TableHelperLibrary
 
         public void UnLock()
         {
-            string sqlString = "DELETE FROM {ApplicationSetting.LockTableInfoTableName} WHERE TableName = '{tableName}' AND LockIP = '{ipAddress}'";
+            string sqlString = $"DELETE FROM {Utils.ApplicationSetting.LockTableInfoTableName} WHERE TableName = '{tableName}' AND LockIP = '{ipAddress}'";
             TableHelper.ExecuteCommand("sys_lock_table", sqlString);
             UpdateCurrentVersion();
         }
@@ -100,7 +100,7 @@ namespace TableHelperLibrary
         public int GetLastVersion()
         {
             int lastVersion = -1;
-            string filter = "SELECT LastVersion FROM {ApplicationSetting.LockTableInfoTableName} WHERE TableName = '{tableName}'";
+            string filter = $"SELECT LastVersion FROM {Utils.ApplicationSetting.LockTableInfoTableName} WHERE TableName = '{tableName}'";
             using (DataTable dataTable = TableHelper.GetDataTable("sys_lock_table", filter))
             {
                 if (dataTable.Rows.Count == 0)
@@ -115,7 +115,7 @@ namespace TableHelperLibrary
         public static int ClearUserLock()
         {
             string ipAddress = Helper.GetIPAddress();
-            string sqlString = "DELETE FROM {ApplicationSetting.LockTableInfoTableName} WHERE LockIP = '{ipAddress}'";
+            string sqlString = $"DELETE FROM {Utils.ApplicationSetting.LockTableInfoTableName} WHERE LockIP = '{ipAddress}'";
             return TableHelper.ExecuteCommand("sys_lock_table", sqlString);
         }
     }

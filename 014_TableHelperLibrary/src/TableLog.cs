@@ -52,10 +52,10 @@ namespace TableHelperLibrary
                 return false;
             }
             string formattedNow = Helper.GetFormattedNow();
-            string sqlString = "UPDATE {ApplicationSetting.LastEditorTableName} SET UserName = '{hostName}', LogTime = '{formattedNow}' WHERE BranchName = '{databaseName}' AND TableName = '{tableName}' AND RowKey = '{keyString}'";
+            string sqlString = $"UPDATE {Utils.ApplicationSetting.LastEditorTableName} SET UserName = '{hostName}', LogTime = '{formattedNow}' WHERE BranchName = '{databaseName}' AND TableName = '{tableName}' AND RowKey = '{keyString}'";
             if (_TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString) != 1)
             {
-                sqlString = "INSERT INTO {ApplicationSetting.LastEditorTableName} (BranchName, TableName, RowKey, UserName, LogTime) VALUES ('{databaseName}', '{tableName}', '{keyString}', '{hostName}', '{formattedNow}')";
+                sqlString = $"INSERT INTO {Utils.ApplicationSetting.LastEditorTableName} (BranchName, TableName, RowKey, UserName, LogTime) VALUES ('{databaseName}', '{tableName}', '{keyString}', '{hostName}', '{formattedNow}')";
                 return _TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString) == 1;
             }
 
@@ -70,7 +70,7 @@ namespace TableHelperLibrary
             {
                 return;
             }
-            string sqlString = "DELETE FROM {ApplicationSetting.LastEditorTableName} WHERE branchname = '{databaseName}'";
+            string sqlString = $"DELETE FROM {Utils.ApplicationSetting.LastEditorTableName} WHERE branchname = '{databaseName}'";
             _TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString);
         }
         /// <summary>
@@ -82,11 +82,11 @@ namespace TableHelperLibrary
             {
                 return;
             }
-            string sqlString = "DELETE FROM {ApplicationSetting.MergeReportTableName} WHERE branchname = '{databaseName}'";
+            string sqlString = $"DELETE FROM {Utils.ApplicationSetting.MergeReportTableName} WHERE branchname = '{databaseName}'";
             _TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString);
-            sqlString = "DELETE FROM {ApplicationSetting.MergeReportCommitVersionTableName} WHERE ID NOT IN (SELECT ID FROM {ApplicationSetting.MergeReportTableName})";
+            sqlString = $"DELETE FROM {Utils.ApplicationSetting.MergeReportCommitVersionTableName} WHERE ID NOT IN (SELECT ID FROM {Utils.ApplicationSetting.MergeReportTableName})";
             _TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString);
-            sqlString = "DELETE FROM {ApplicationSetting.MergeReportReportInfoTabTableName} WHERE ID NOT IN (SELECT ID FROM {ApplicationSetting.MergeReportTableName})";
+            sqlString = $"DELETE FROM {Utils.ApplicationSetting.MergeReportReportInfoTabTableName} WHERE ID NOT IN (SELECT ID FROM {Utils.ApplicationSetting.MergeReportTableName})";
             _TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString);
         }
     }

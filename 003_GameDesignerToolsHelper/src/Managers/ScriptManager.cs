@@ -117,7 +117,7 @@ namespace GameDesignerToolsHelper.Managers
                 CompilerParameters compilerParameter = new CompilerParameters();
                 compilerParameter.ReferencedAssemblies.Add("System.dll");
                 compilerParameter.GenerateInMemory = true;
-                compilerParameter.OutputAssembly = testAssemblyName;
+                compilerParameter.OutputAssembly = System.IO.Path.Combine(setup.ApplicationBase, testAssemblyName);
 
                 CompilerResults results = provider.CompileAssemblyFromSource(compilerParameter, new string[] { fileContent });
                 if (results.Errors.HasErrors)
@@ -148,7 +148,7 @@ namespace GameDesignerToolsHelper.Managers
             }
 
             AppDomain.Unload(domain);
-            Helper.TryDelteFile(testAssemblyName);
+            Helper.TryDelteFile(System.IO.Path.Combine(setup.ApplicationBase, testAssemblyName));
             return invokeResult;
         }
 

@@ -22,7 +22,7 @@ namespace TableHelperLibrary.Managers
         /// <summary>
         /// 最近使用的备注
         /// </summary>
-        public static List<string> RecentRemarkGroup { get; set; }
+        public static List<string> RecentRemarkGroup { get; set; } = new List<string>();
 
         private static string GetRootDirectory()
         {
@@ -33,7 +33,7 @@ namespace TableHelperLibrary.Managers
             {
                 if (path == "Plugins")
                     break;
-                builder.Append("{section}\\");
+                builder.Append($"{path}\\");
             }
             if (builder.Length > 0)
                 builder.Remove(builder.Length - 1, 1);
@@ -43,7 +43,7 @@ namespace TableHelperLibrary.Managers
         public static void LoadConnectionConfigValue()
         {
             string fileName = Path.Combine(Application.StartupPath, @"ShaderListUpload\GameDesignerToolsSettings\ConnectionConfig.ini");
-            if (!File.Exists(fileName))
+            if (!File.Exists(fileName.Replace('\\', Path.DirectorySeparatorChar)))
                 fileName = Path.Combine(Application.StartupPath + @"\..\..\Client\bin64\", @"ShaderListUpload\GameDesignerToolsSettings\ConnectionConfig.ini");
             string encryptKey = GameDesignerToolsHelper.Helper.ReadIniFile(generalSectionName, "EncryptKey", fileName);
             if (!string.IsNullOrEmpty(encryptKey))

@@ -61,7 +61,7 @@ namespace TableHelperLibrary.Managers
         private static void Save(string databaseName, int modelID, int tabID, int fieldID, TreeNode currentNode, string oldValue, string newValue, string fieldDisplayName, string remark, string action)
         {
             string connectionString = !string.IsNullOrEmpty(databaseName) ? TableHelper.GetRecordDatabaseName(databaseName) : TableHelper.GetRecordDatabaseName(TableHelper.CurrentDatabaseName);
-            string maxIDCmd = "SELECT MAX(ID) FROM {ApplicationSetting.DataRecordTableName}";
+            string maxIDCmd = $"SELECT MAX(ID) FROM {Utils.ApplicationSetting.DataRecordTableName}";
             object obj = null;
             DataTable table = null;
             if (string.IsNullOrEmpty(databaseName))

@@ -12,14 +12,14 @@ namespace TableHelperLibrary.Managers
         public static DataTable GetBackupInfo(string condition)
         {
             if (string.IsNullOrEmpty(condition)) return null;
-            string querySql = "SELECT {selectInfoFieldName} FROM {ApplicationSetting.DataRowBackupTableName} WHERE {condition}";
+            string querySql = $"SELECT {selectInfoFieldName} FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE {condition}";
             DataTable table = _TableHelper.GetDataTable("DataRowBackup", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return table;
         }
 
         public static DataTable GetBackupInfo(int modelID)
         {
-            string querySql = "SELECT {selectInfoFieldName} FROM {ApplicationSetting.DataRowBackupTableName} WHERE ModelID = {modelID}";
+            string querySql = $"SELECT {selectInfoFieldName} FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE ModelID = {modelID}";
             DataTable table = _TableHelper.GetDataTable("DataRowBackup", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return table;
         }
@@ -28,7 +28,7 @@ namespace TableHelperLibrary.Managers
         {
             string beginTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(beginTime);
             string endTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(endTime);
-            string querySql = "SELECT {selectInfoFieldName} FROM {ApplicationSetting.DataRowBackupTableName} WHERE EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
+            string querySql = $"SELECT {selectInfoFieldName} FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
             DataTable table = _TableHelper.GetDataTable("DataRowBackup", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return table;
         }
@@ -37,7 +37,7 @@ namespace TableHelperLibrary.Managers
         {
             string beginTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(beginTime);
             string endTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(endTime);
-            string querySql = "SELECT {selectInfoFieldName} FROM {ApplicationSetting.DataRowBackupTableName} WHERE ModelID = {modelID} AND EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
+            string querySql = $"SELECT {selectInfoFieldName} FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE ModelID = {modelID} AND EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
             DataTable table = _TableHelper.GetDataTable("DataRowBackup", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return table;
         }
@@ -46,7 +46,7 @@ namespace TableHelperLibrary.Managers
         {
             string beginTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(beginTime);
             string endTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(endTime);
-            string querySql = "SELECT {selectInfoFieldName} FROM {ApplicationSetting.DataRowBackupTableName} WHERE TableName = '{tableName}' AND EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
+            string querySql = $"SELECT {selectInfoFieldName} FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE TableName = '{tableName}' AND EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
             DataTable table = _TableHelper.GetDataTable("DataRowBackup", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return table;
         }
@@ -55,14 +55,14 @@ namespace TableHelperLibrary.Managers
         {
             string beginTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(beginTime);
             string endTimeFormattedValue = Helper.GetFormattedDateTimeDisplayString(endTime);
-            string querySql = "SELECT {selectInfoFieldName} FROM {ApplicationSetting.DataRowBackupTableName} WHERE ModelID = {modelID} AND TableName = '{tableName}' AND EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
+            string querySql = $"SELECT {selectInfoFieldName} FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE ModelID = {modelID} AND TableName = '{tableName}' AND EditTime BETWEEN '{beginTimeFormattedValue}' AND '{endTimeFormattedValue}'";
             DataTable table = _TableHelper.GetDataTable("DataRowBackup", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return table;
         }
 
         public static Dictionary<string, object> GetRowContent(int id)
         {
-            string sql = "SELECT RowContent FROM {ApplicationSetting.DataRowBackupTableName} WHERE ID = {id}";
+            string sql = $"SELECT RowContent FROM {Utils.ApplicationSetting.DataRowBackupTableName} WHERE ID = {id}";
             object obj = _TableHelper.ExecuteCommandWithResult(Utils.ApplicationSetting.LogDatabaseName, sql);
             if (Helper.IsNullOrDBNull(obj)) return null;
             byte[] bytes = obj as byte[];

@@ -43,7 +43,7 @@ namespace TableHelperLibrary.Managers
         {
             if (string.IsNullOrEmpty(condition))
                 condition = "1 = 1";
-            string querySql = "SELECT ID, TableName, UserName, ImportTime FROM {ApplicationSetting.TableImportLogTableName} WHERE {condition}";
+            string querySql = $"SELECT ID, TableName, UserName, ImportTime FROM {Utils.ApplicationSetting.TableImportLogTableName} WHERE {condition}";
             DataTable dt = _TableHelper.GetDataTable("TableImportLog", querySql, Utils.ApplicationSetting.LogDatabaseName);
             return dt;
         }
@@ -60,7 +60,7 @@ namespace TableHelperLibrary.Managers
 
         private static DataTable GetTableContent(int id, string fieldName)
         {
-            string querySql = "SELECT EncodingCodePage, {fieldName} FROM {ApplicationSetting.TableImportLogTableName} WHERE ID = {id}";
+            string querySql = $"SELECT EncodingCodePage, {fieldName} FROM {Utils.ApplicationSetting.TableImportLogTableName} WHERE ID = {id}";
             byte[] bytes = null;
             Encoding encoding = null;
             using (DataTable dt = _TableHelper.GetDataTable("TableImportLog", querySql, Utils.ApplicationSetting.LogDatabaseName))
@@ -79,7 +79,7 @@ namespace TableHelperLibrary.Managers
 
         public static void ClearLogTable(string databaseName)
         {
-            string sql = "DELETE FROM {ApplicationSetting.TableImportLogTableName} WHERE BranchName = '{databaseName}'";
+            string sql = $"DELETE FROM {Utils.ApplicationSetting.TableImportLogTableName} WHERE BranchName = '{databaseName}'";
             _TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sql);
         }
     }
