@@ -7,6 +7,7 @@ namespace GameLogic
     {
         PlayerLogic m_playerLogic;
         SceneLogic m_sceneLogic;
+        AILogic m_aiLogic;
 
         /// <summary>
         ///   每帧都会激活一次，有的时候如果接受一个消息后，想立即知道下一个要处理
@@ -14,6 +15,7 @@ namespace GameLogic
         /// </summary>
         public void Activate()
         {
+            m_aiLogic.Activate();
         }
 
         /// <summary>
@@ -32,6 +34,9 @@ namespace GameLogic
 
                 m_playerLogic = new PlayerLogic();
                 m_playerLogic.Initialize();
+
+                m_aiLogic = new AILogic();
+                m_aiLogic.Initialize();
 
 				GameObject.InputControl.Instance.Initialize();
                 GameObject.Camera.Instance.Initialize();
@@ -53,6 +58,8 @@ namespace GameLogic
             try
             {
                 m_playerLogic.Uninitialize();
+                m_sceneLogic.Uninitialize();
+                m_aiLogic.Uninitialize();
 
                 GameObject.Camera.Instance.Uninitialize();
 				GameObject.InputControl.Instance.Uninitialize();

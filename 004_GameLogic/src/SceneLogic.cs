@@ -113,6 +113,17 @@ namespace GameLogic
 			GameObject.InputControl.Instance.IsHorseMode = false;
         }
 
+        void OnSceneDestroy(object sender, EventArgs args)
+        {
+            GameWorldEvent.SceneDestroyArgs arg = (GameWorldEvent.SceneDestroyArgs)args;
+            if (!arg.IsLoginScene)
+            {
+                m_scene.Destroy();
+            }
+
+            HBUIEvent.S2UI_OnSceneDestroy(arg.IsLoginScene);
+        }
+
         private void GameFinish()
         {
 

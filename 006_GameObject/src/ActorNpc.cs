@@ -10,7 +10,7 @@ namespace GameObject
     public class ActorNpc
     {
         public List<ulong> actorList { get; private set; }
-        JobType type = JobType.Normal;
+        JobType type = JobType.Nothing;
         List<int> idList = null;
         List<int> repeatList = null;
         int maxRepeat = 0;

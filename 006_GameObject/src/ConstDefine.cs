@@ -273,7 +273,9 @@ namespace GameObject
         Idle,           // 站立
         SitIdle,        // 坐
         BowlIdle,       // 端碗
-        Error           // 错误
+        Error,          // 错误
+        LoopMove,       // 循环移动
+        None = -1,      // 无
     }
 
     /// <summary>
@@ -356,5 +358,29 @@ namespace GameObject
         MoveToPosition, // 移动到指定的坐标(三维点)
         MoveToActor, // 移动到指定名字人物的位置
         MoveToPlayer, // 移动剧情的Host
+    }
+
+    /// <summary>
+    /// 轻功状态结束标记
+    /// </summary>
+    public enum ActiveState
+    {
+        END = -1,
+    }
+
+    /// <summary>
+    /// 技能环（与SkillType一一对应，HighRing为环的个数）
+    /// </summary>
+    public enum RingTypes
+    {
+        HighRing = SkillType.CloseSkill + 1,
+    }
+
+    /// <summary>
+    /// 输出级别
+    /// </summary>
+    public enum LogLevel
+    {
+        RELEASE = Script.ScriptOutputType.General,
     }
 }

@@ -23,6 +23,7 @@ namespace GameObject
             HeavyAttack      = 0x100, // 重击
             Weapon           = 0x200, // 换武器
             Defend           = 0x400, // 防御
+            Block            = Defend, // 格挡
             LockWalk         = 0x800, // 缓慢走
             SpeedUp          = 0x1000, // 加速度
             SpeedDown        = 0x2000, // 减速度

@@ -2777,7 +2777,7 @@ namespace GameObject
 
             if (dramaAction.lookat != null)
             {
-                if (dramaAction.lookat.type != DramaLookAtType.LookAtOff)
+                if (dramaAction.lookat.type != DramaLookAtType.Off)
                 {
                     debugInfo += " - LookAt (" + dramaAction.lookat.position.X.ToString() + ", " + dramaAction.lookat.position.Y.ToString() + "," + dramaAction.lookat.position.Z.ToString() + ")";
                     LookAtEnable(dramaAction.lookat.position);

@@ -1262,7 +1262,7 @@ namespace GameObject
         {
             try
             {
-                return ItemAddReturn.Success;
+                return itemList.AddItem(templateID);
             }
             catch (Exception e)
             {

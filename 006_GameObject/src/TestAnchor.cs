@@ -21,7 +21,7 @@ namespace GameObject
                     for (int i = 0; i < resultQuery.Count; ++i)
                     {
                         Vector3 postion = new Vector3();
-                        GameWorld.Instance.AnchorGetProperty(resultQuery[i], SceneAnchorDef.Position, ref postion);
+                        GameWorld.Instance.AnchorGetProperty(resultQuery[i], SceneAnchorDef.Position, out postion);
                         GameWorld.Instance.Output("QueryAnchorPoint Test " + i + " >> " + postion.X + " " + postion.Y + " " + postion.Z, (int)LogLevel.RELEASE);
 
                         Script.Table tblProperty = GameWorld.Instance.AnchorGetPropertyTable(resultQuery[i]);

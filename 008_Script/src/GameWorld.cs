@@ -35,7 +35,7 @@ namespace Script
             return true;
         }
 
-        public void Output (String strMessage, int nOutputType)
+        public void Output (String strMessage, int nOutputType = 1)
         {
             #region InExcept
             try
@@ -184,7 +184,14 @@ namespace Script
             #region InExcept
             try
             {
-                
+                unsafe
+                {
+                    sbyte* szNpcPath = Module1.ToNativeString(szPath);
+                    void* pRetVal = Module1.CreateSceneNpc(szNpcPath);
+                    Module1.FreeNativeString(szNpcPath);
+                    if (pRetVal != null)
+                        return new Table(pRetVal);
+                }
             }
             catch (System.Exception)
             {
@@ -193,7 +200,7 @@ namespace Script
             return null;
         }
 
-        public Table CreateObject(uint uTemplateID)
+        public Table CreateObject(uint uTemplateID = 0)
         {
             #region InExcept
             try
@@ -932,6 +939,173 @@ namespace Script
             catch (System.Exception)
             {
             }
+        }
+
+        public Vector3 GetBonePos(ulong ID, string strBoneName)
+        {
+            #region InExcept
+            try
+            {
+                unsafe
+                {
+                    sbyte* szBone = Module1.ToNativeString(strBoneName);
+                    Vector3 f3Pos = Module1.GetBonePos(ID, szBone);
+                    Module1.FreeNativeString(szBone);
+                    return f3Pos;
+                }
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return new Vector3();
+        }
+
+        public RayCastHit RayCastSingle(Vector3 origin, Vector3 direction, float fLength, [MarshalAs(UnmanagedType.U1)]bool ignoreCharacter = false)
+        {
+            #region
+            try
+            {
+                return Module1.RayCastSingle(origin, direction, fLength, ignoreCharacter);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return null;
+        }
+
+        public Vector3 RayQuery2(Vector3 position, float fDirection, float fLength, [MarshalAs(UnmanagedType.U1)]bool ignoreCharacter, out bool bBlock)
+        {
+            bBlock = false;
+            #region
+            try
+            {
+                return Module1.RayQuery2(position, fDirection, fLength, ignoreCharacter, out bBlock);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return position;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool AnchorGetProperty(uint uID, string szKey, out Vector3 f3Value)
+        {
+            f3Value = new Vector3();
+            #region
+            try
+            {
+                unsafe
+                {
+                    sbyte* szkey = Module1.ToNativeString(szKey);
+                    return Module1.AnchorGetPropertyFloat3(uID, szkey, out f3Value);
+                }
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return false;
+        }
+
+        public void QueryAnchorPoint(Vector3 f3Pos, float fDistance, uint uTagMask, int nType, System.Collections.Generic.List<uint> listResult, int nMaxNum)
+        {
+            #region
+            try
+            {
+                Module1.QueryAnchorPoint(f3Pos.X, f3Pos.Y, f3Pos.Z, fDistance, uTagMask, nType, listResult, nMaxNum);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+        }
+
+        public Int64 AddObstacle(System.Collections.Generic.List<int> listBound, [MarshalAs(UnmanagedType.U1)]bool enable, float x, float y, float z)
+        {
+            #region
+            try
+            {
+                return Module1.AddObstacle(listBound, enable, x, y, z);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool ScenePosToScreenPos(Vector3 f3ScenePos, ref Vector2 f2ScreenPos)
+        {
+            #region
+            try
+            {
+                return Module1.ScenePosToScreenPos(f3ScenePos.X, f3ScenePos.Y, f3ScenePos.Z, ref f2ScreenPos);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return false;
+        }
+
+        public ObstCheckResult ObstCheck(float fHeight, float fLength)
+        {
+            #region
+            try
+            {
+                return Module1.ObstCheck(fHeight, fLength);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return null;
+        }
+
+        public Vector3 JumpCheck(int nType, ref bool bSucceed)
+        {
+            #region
+            try
+            {
+                return Module1.JumpCheck(nType, ref bSucceed);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return new Vector3();
+        }
+
+        public Vector3 ClimbCheck(ref bool bSucceed)
+        {
+            #region
+            try
+            {
+                return Module1.ClimbCheck(ref bSucceed);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return new Vector3();
+        }
+
+        public Vector3 EaveCheck(ref bool bSucceed)
+        {
+            #region
+            try
+            {
+                return Module1.EaveCheck(ref bSucceed);
+            }
+            #endregion
+            catch (System.Exception)
+            {
+            }
+            return new Vector3();
         }
     }
 }

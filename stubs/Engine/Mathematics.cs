@@ -7,6 +7,7 @@ namespace Mathematics
     {
         public float X, Y;
         public Vector2(float x, float y) { X = x; Y = y; }
+        public float this[int i] { get { return i == 0 ? X : Y; } set { if (i == 0) X = value; else Y = value; } }
         public float Length() { return (float)Math.Sqrt(X * X + Y * Y); }
         public void Normalize() { float l = Length(); if (l > 0) { X /= l; Y /= l; } }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.X + b.X, a.Y + b.Y); }

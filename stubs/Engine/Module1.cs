@@ -123,4 +123,69 @@ public static unsafe class Module1
 
     public static bool CameraSetLock(ulong targetID) { Log("CameraSetLock " + targetID); return true; }
     public static void SetPlayerHorseModel(sbyte* model) { Log("SetPlayerHorseModel " + Str(model)); }
+
+    // 场景NPC：引擎按其文件建对象
+    public static void* CreateSceneNpc(sbyte* path)
+    {
+        Table obj = Spawn(s_nextID++, new Table());
+        obj.Set("path", Str(path));
+        Log("CreateSceneNpc " + obj.GetInteger64("csid") + " " + Str(path));
+        return obj.GetReferencePtr();
+    }
+
+    // 骨骼位置 = 对象位置 + 对象表 bones 中该骨骼的偏移
+    static Mathematics.Vector3 ObjectPosition(ulong id)
+    {
+        Table t, app, tf;
+        return Objects.TryGetValue(id, out t) && (app = t.GetTable("application")) != null && (tf = app.GetTable("transform")) != null ? tf.GetFloat3("position") : new Mathematics.Vector3();
+    }
+    public static Mathematics.Vector3 GetBonePos(ulong id, sbyte* bone)
+    {
+        Table t, bones = Objects.TryGetValue(id, out t) ? t.GetTable("bones") : null;
+        return ObjectPosition(id) + (bones != null ? bones.GetFloat3(Str(bone)) : new Mathematics.Vector3());
+    }
+
+    // 物理：平地 y = 0，地上没有其他障碍（AddObstacle 只登记）
+    public static RayCastHit RayCastSingle(Mathematics.Vector3 origin, Mathematics.Vector3 dir, float length, bool ignoreCharacter)
+    {
+        dir.Normalize();
+        float d = dir.Y < 0 && origin.Y >= 0 ? -origin.Y / dir.Y : float.MaxValue;
+        return d > length ? null : new RayCastHit { distance = d, position = origin + dir * d, normal = new Mathematics.Vector3(0, 1, 0) };
+    }
+    public static Mathematics.Vector3 RayQuery2(Mathematics.Vector3 pos, float yaw, float length, bool ignoreCharacter, out bool block)
+    {
+        block = false;
+        double r = yaw * Math.PI / 180;
+        return pos + new Mathematics.Vector3((float)Math.Sin(r), 0, (float)Math.Cos(r)) * length;
+    }
+    public static long AddObstacle(List<int> bound, bool enable, float x, float y, float z) { Log(string.Format("AddObstacle {0} ({1},{2},{3}) [{4}]", ++s_nextHandle, x, y, z, string.Join(",", bound))); return s_nextHandle; }
+    public static ObstCheckResult ObstCheck(float height, float length) { return null; }
+    public static Mathematics.Vector3 JumpCheck(int type, ref bool succeed) { succeed = false; return new Mathematics.Vector3(); }
+    public static Mathematics.Vector3 ClimbCheck(ref bool succeed) { succeed = false; return new Mathematics.Vector3(); }
+    public static Mathematics.Vector3 EaveCheck(ref bool succeed) { succeed = false; return new Mathematics.Vector3(); }
+
+    // 场景锚点：都是静态锚点（类型位 1），不分标签
+    public static bool AnchorGetPropertyFloat3(uint id, sbyte* key, out Mathematics.Vector3 value)
+    {
+        Table t;
+        bool has = Anchors.TryGetValue(id, out t) && t.Has(Str(key));
+        value = has ? t.GetFloat3(Str(key)) : new Mathematics.Vector3();
+        return has;
+    }
+    public static void QueryAnchorPoint(float x, float y, float z, float distance, uint tagMask, int type, List<uint> result, int maxNum)
+    {
+        foreach (var kv in Anchors)
+            if (result.Count < maxNum && (type & 1) != 0 && kv.Value.Has("position") && (kv.Value.GetFloat3("position") - new Mathematics.Vector3(x, y, z)).Length() <= distance)
+                result.Add(kv.Key);
+    }
+
+    // 屏幕 1280x720，相机在 CameraPosition 朝 +Z，水平视角 90 度
+    public static Mathematics.Vector3 CameraPosition = new Mathematics.Vector3(0, 500, -1000);
+    public static bool ScenePosToScreenPos(float x, float y, float z, ref Mathematics.Vector2 screen)
+    {
+        Mathematics.Vector3 d = new Mathematics.Vector3(x, y, z) - CameraPosition;
+        if (d.Z <= 0) return false;
+        screen = new Mathematics.Vector2(640 + 640 * d.X / d.Z, 360 - 640 * d.Y / d.Z);
+        return true;
+    }
 }

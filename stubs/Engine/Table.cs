@@ -53,6 +53,7 @@ namespace Script
             if (!m_data.Values.ContainsKey(k)) m_data.Keys.Add(k);
             m_data.Values[k] = value;
         }
+        public Table Set(object key) { Table t = new Table(); Set(key, t); return t; }
         public object Get(object key) { object v; return m_data.Values.TryGetValue(key.ToString(), out v) ? v : null; }
         public T Get<T>(object key, T defaultValue) { object v = Get(key); return v == null ? defaultValue : (T)Convert.ChangeType(v, typeof(T)); }
         public bool Has(object key) { return m_data.Values.ContainsKey(key.ToString()); }

@@ -77,7 +77,7 @@ namespace GameDesignerToolsHelper.Forms
             //单选时勾选一个文件则取消其它文件
             m_treeView.AfterCheck += (s, e) =>
             {
-                if (enableMultiSelect || !e.Node.Checked || e.Action == TreeViewAction.Unknown) return;
+                if (enableMultiSelect || !e.Node.Checked) return;
                 foreach (TreeNode node in GetAllNodes(m_treeView.Nodes)) if (node != e.Node) node.Checked = false;
             };
         }
