@@ -344,7 +344,7 @@ namespace AnimationDriver
             Player player = obj as Player;
             if (player != null)
             {
-                return Player.PlayerID;
+                return Player.playerID;
             }
 
             Npc npc = obj as Npc;
@@ -667,7 +667,7 @@ namespace AnimationDriver
         {
             if (obj is Player)
             {
-                movementModifierDictionary.Remove(Player.PlayerID);
+                movementModifierDictionary.Remove(Player.playerID);
             }
         }
 

@@ -55,9 +55,9 @@ namespace AnimationDriver
                 return;
             }
 
-            GameWorld.Instance.Output("[Script Skill Info]npc CastSkill-----------: " + nSkillID.ToString(), (int)Script.OutputCategory.AI_DEBUG);
+            GameWorld.Instance.Output("[Script Skill Info]npc CastSkill-----------: " + nSkillID.ToString(), (int)Script.ScriptOutputType.Skill);
             AnimationProxy.SendParam(owner, "SkillChooser", Convert.ToSingle(nSkillID));
-            AnimationProxy.BroadcastMessage(owner, "CastSkill", AnimationProxy.BroadcastType.Normal, 0u);
+            AnimationProxy.BroadcastMessage(owner, "CastSkill", AnimationProxy.BroadcastType.Normal, 0);
         }
 
         [DriverMethod]
@@ -111,7 +111,7 @@ namespace AnimationDriver
         {
             owner.SendStateMachineRequest(
                 "Stop",
-                GameObject.StateMachineRequestValidTime.now,
+                GameObject.StateMachineRequestValidTime.Normal,
                 0);
         }
 
@@ -159,8 +159,8 @@ namespace AnimationDriver
 
         public static void OnBeUnloadedEnter(GameObject.Object owner)
         {
-            GameWorld.Instance.Output("[Script Skill Info]OnBeUnloadedEnter-----------:", (int)Script.OutputCategory.AI_DEBUG);
-            owner.SetDefenceState(GameObject.DefenceStates.be_unload);
+            GameWorld.Instance.Output("[Script Skill Info]OnBeUnloadedEnter-----------:", (int)Script.ScriptOutputType.Skill);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_BeUnloaded);
 
             GameObject.Npc pNpc = owner as GameObject.Npc;
             if (pNpc != null)
@@ -180,8 +180,8 @@ namespace AnimationDriver
 
         public static void OnBeUnloadedLeave(GameObject.Object owner)
         {
-            GameWorld.Instance.Output("[Script Skill Info]OnBeUnloadedLeave-----------:", (int)Script.OutputCategory.AI_DEBUG);
-            owner.SetDefenceState(GameObject.DefenceStates.none);
+            GameWorld.Instance.Output("[Script Skill Info]OnBeUnloadedLeave-----------:", (int)Script.ScriptOutputType.Skill);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_None);
 
             GameObject.Npc pNpc = owner as GameObject.Npc;
             if (pNpc != null)
@@ -217,8 +217,8 @@ namespace AnimationDriver
                 return;
             }
 
-            bool bDownKey = GameObject.InputControl.Instance.IsDown(InputControl.InputState.e_Input_Jump);
-            if (bDownKey && !GameObject.InputControl.Instance.IsDownPrev(InputControl.InputState.e_Input_Jump))
+            bool bDownKey = GameObject.InputControl.Instance.IsDown(InputControl.InputState.Jump);
+            if (bDownKey && !GameObject.InputControl.Instance.IsDownPrev(InputControl.InputState.Jump))
             {
             }
         }
@@ -226,8 +226,8 @@ namespace AnimationDriver
         [DriverMethod]
         public static void OnBeExecutedEnter(GameObject.Object owner)
         {
-            GameWorld.Instance.Output("[Script Skill Info]OnBeExecutedEnter-----------:", (int)Script.OutputCategory.AI_DEBUG);
-            owner.SetDefenceState(GameObject.DefenceStates.be_executed);
+            GameWorld.Instance.Output("[Script Skill Info]OnBeExecutedEnter-----------:", (int)Script.ScriptOutputType.Skill);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_BeExecuted);
 
             Common.OnAnimationChangeEvent(owner, "BeExecuted", false);
         }
@@ -235,8 +235,8 @@ namespace AnimationDriver
         [DriverMethod]
         public static void OnBeExecutedLeave(GameObject.Object owner)
         {
-            GameWorld.Instance.Output("[Script Skill Info]OnBeExecutedLeave-----------:", (int)Script.OutputCategory.AI_DEBUG);
-            owner.SetDefenceState(GameObject.DefenceStates.none);
+            GameWorld.Instance.Output("[Script Skill Info]OnBeExecutedLeave-----------:", (int)Script.ScriptOutputType.Skill);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_None);
 
             Common.OnAnimationChangeEvent(owner, "BeExecuted", true);
         }
@@ -246,7 +246,7 @@ namespace AnimationDriver
         {
             AnimationProxy.SendParam(owner, "BlockButtonDown", 1.0f);
 
-            owner.SetDefenceState(GameObject.DefenceStates.block);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_Block);
             Common.DoBlockDisplacement(owner);
 
             Common.OnAnimationChangeEvent(owner, "Block", false);
@@ -256,7 +256,7 @@ namespace AnimationDriver
         public static void OnBlockLeave(GameObject.Object owner)
         {
             AnimationProxy.SendParam(owner, "BlockButtonDown", 0.0f);
-            owner.SetDefenceState(GameObject.DefenceStates.none);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_None);
 
             Common.OnAnimationChangeEvent(owner, "Block", true);
         }
@@ -266,7 +266,7 @@ namespace AnimationDriver
         {
             AnimationProxy.SendParam(owner, "BlockButtonDown", 1.0f);
 
-            owner.SetDefenceState(GameObject.DefenceStates.block);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_Block);
             Common.DoBlockDisplacement(owner);
 
             Common.OnAnimationChangeEvent(owner, "Block", false);
@@ -276,7 +276,7 @@ namespace AnimationDriver
         public static void OnBlock1Leave(GameObject.Object owner)
         {
             AnimationProxy.SendParam(owner, "BlockButtonDown", 0.0f);
-            owner.SetDefenceState(GameObject.DefenceStates.none);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_None);
 
             Common.OnAnimationChangeEvent(owner, "Block", true);
         }
@@ -303,7 +303,7 @@ namespace AnimationDriver
         public static void OnBlockIdleEnter(GameObject.Object owner)
         {
             AnimationProxy.SendParam(owner, "BlockButtonDown", 1.0f);
-            owner.SetDefenceState(GameObject.DefenceStates.block_idle);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_BlockIdle);
 
             Common.OnAnimationChangeEvent(owner, "BlockIdle", false);
         }
@@ -312,7 +312,7 @@ namespace AnimationDriver
         public static void OnBlockIdleLeave(GameObject.Object owner)
         {
             AnimationProxy.SendParam(owner, "BlockButtonDown", 0.0f);
-            owner.SetDefenceState(GameObject.DefenceStates.none);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_None);
 
             Common.OnAnimationChangeEvent(owner, "BlockIdle", true);
         }
@@ -320,7 +320,7 @@ namespace AnimationDriver
         [DriverMethod]
         public static void OnHitDizzyEnter(GameObject.Object owner)
         {
-            owner.SetDefenceState(GameObject.DefenceStates.be_unload);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_BeUnloaded);
 
             GameObject.Npc pNpc = owner as GameObject.Npc;
             if (pNpc != null)
@@ -341,8 +341,8 @@ namespace AnimationDriver
         [DriverMethod]
         public static void OnHitDizzyLeave(GameObject.Object owner)
         {
-            GameWorld.Instance.Output("[Script Skill Info]OnHitDizzyLeave-----------:", (int)Script.OutputCategory.AI_DEBUG);
-            owner.SetDefenceState(GameObject.DefenceStates.none);
+            GameWorld.Instance.Output("[Script Skill Info]OnHitDizzyLeave-----------:", (int)Script.ScriptOutputType.Skill);
+            owner.SetDefenceState(GameObject.DefenceStates.DS_None);
 
             GameObject.Npc pNpc = owner as GameObject.Npc;
             if (pNpc != null)

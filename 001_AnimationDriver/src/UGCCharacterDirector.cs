@@ -33,19 +33,19 @@ namespace AnimationDriver
         {
             AnimationProxy.SendParam(player, "Speed", 0.0f);
 
-            player.SendStateMachineRequest("Stop", StateMachineRequestValidTime.OneCircle, 0);
+            player.SendStateMachineRequest("Stop", StateMachineRequestValidTime.Frame, 0);
         }
 
         public static void OnIdleExecute(Player player)
         {
             // Dispatches input messages.
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_JUMP))
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Jump))
             {
                 AnimationProxy.BroadcastMessage(player, "Jump", AnimationProxy.BroadcastType.Frame);
                 return;
             }
 
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_FORWARD))
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Forward))
             {
                 player.isBacking = false;
 
@@ -54,7 +54,7 @@ namespace AnimationDriver
                 return;
             }
 
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_BACK))
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Back))
             {
                 player.isBacking = true;
 
@@ -63,13 +63,13 @@ namespace AnimationDriver
                 return;
             }
 
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_TURN_LEFT))
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Left))
             {
                 AnimationProxy.BroadcastMessage(player, "TurnLeft", AnimationProxy.BroadcastType.Frame);
                 return;
             }
 
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_TURN_RIGHT))
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Right))
             {
                 AnimationProxy.BroadcastMessage(player, "TurnRight", AnimationProxy.BroadcastType.Frame);
                 return;
@@ -92,7 +92,7 @@ namespace AnimationDriver
             }
 
 
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_JUMP))
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Jump))
             {
                 AnimationProxy.BroadcastMessage(player, "Jump", AnimationProxy.BroadcastType.Frame);
             }
@@ -144,7 +144,7 @@ namespace AnimationDriver
        
         public static void TryTurnWithController(Player player)
         {
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_LOCK_TARGET) == true)
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Lock) == true)
             {
                 //先对齐下镜头
                 player.ExpectDirection = Camera.Instance.Yaw + 180;
@@ -160,9 +160,9 @@ namespace AnimationDriver
                 player.NeedUpdateExpectDirection = false;
             }
 
-            if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_LOCK_TARGET) == false)
+            if (InputControl.Instance.IsDown(player, InputControl.InputState.Lock) == false)
             {
-                if (InputControl.Instance.IsDown(player, InputControl.InputState.IS_RIGHT_MOUSE) == true
+                if (InputControl.Instance.IsDown(player, InputControl.InputState.RightMouse) == true
                     || InputControl.Instance.HasKeyDirectionEx(player) == true)
                 {
                     player.NeedUpdateExpectDirection = false;

@@ -1,5 +1,5 @@
 using GameObject;
-using GameWorldEvent;
+using GameEvent;
 using Mathematics;
 using Script;
 using ScriptCommon;
@@ -169,7 +169,7 @@ namespace AnimationDriver
         {
             if (InputControl.Instance.Mode == InputControl.InputMode.Keyboard)
             {
-                if (!InputControl.Instance.IsDown(InputControl.InputState.Walk) && InputControl.Instance.IsDownPrev(InputControl.InputState.Walk))
+                if (!InputControl.Instance.IsDown(InputControl.InputState.LockWalk) && InputControl.Instance.IsDownPrev(InputControl.InputState.LockWalk))
                 {
                     if (1.0 - player.ExpectSpeed > player.ExpectSpeed - MinSpeed)
                     {
@@ -287,7 +287,7 @@ namespace AnimationDriver
                 player.FightState = !(player.FightState);
             }
 
-            if (InputControl.Instance.IsDown(InputControl.InputState.Pick) && !InputControl.Instance.IsDownPrev(InputControl.InputState.Pick))
+            if (InputControl.Instance.IsDown(InputControl.InputState.PickDrop) && !InputControl.Instance.IsDownPrev(InputControl.InputState.PickDrop))
             {
                 if (PickEnable)
                     player.CreatePhysxObj();
@@ -418,7 +418,7 @@ namespace AnimationDriver
             float angle = CustomFunction.MinimumDeltaDirection(player.Direction, diffYaw);
 
             GameWorld.Instance.Output("OnIdleToForwardExecute Angle 111 >>   " + angle.ToString() + " player dir "+ player.Direction.ToString() + " expectDir "+ diffYaw.ToString(), 4);
-            if (InputControl.Instance.IsDown(InputControl.InputState.Sprint))   //无方向跳时，预加速
+            if (InputControl.Instance.IsDown(InputControl.InputState.Accelerate))   //无方向跳时，预加速
             {
                 GameWorld.Instance.Output("OnIdleToForwardExecute msg :: Accelerate ", 4);
                 AnimationProxy.BroadcastMessage(player, "Sprint", AnimationProxy.BroadcastType.Normal, 0);
@@ -455,7 +455,7 @@ namespace AnimationDriver
         public static void OnWalkToIdleExecute(Player player)
         {
             //行走过度到闲置
-            if (InputControl.Instance.IsDown(InputControl.InputState.Sprint)) //无方向跳时，预加速
+            if (InputControl.Instance.IsDown(InputControl.InputState.Accelerate)) //无方向跳时，预加速
             {
                 AnimationProxy.BroadcastMessage(player, "Sprint", AnimationProxy.BroadcastType.Normal, 0);
             }
@@ -644,7 +644,7 @@ namespace AnimationDriver
                 AnimationProxy.BroadcastMessage(player, "Fall", AnimationProxy.BroadcastType.Frame, 0);
                 return;
             }
-            if (InputControl.Instance.IsDown(InputControl.InputState.Sprint))
+            if (InputControl.Instance.IsDown(InputControl.InputState.Accelerate))
             {
                 AnimationProxy.BroadcastMessage(player, "Sprint", AnimationProxy.BroadcastType.Normal, 0);
             }
@@ -1499,7 +1499,7 @@ namespace AnimationDriver
             Vector3 dir = new Vector3();
             switch (InputControl.Instance.KeyDoubleClickKeyDirection)
             {
-                case InputControl.Direction.UP:
+                case InputControl.Direction.Forward:
                     if (Camera.Instance.Pitch > ForwardWalkSlopeAngle)
                     {
                         dir = new Vector3(0, 1, 0);
@@ -1513,13 +1513,13 @@ namespace AnimationDriver
                         dir = new Vector3(0, 0, 1);
                     }
                     break;
-                case InputControl.Direction.DOWN:
+                case InputControl.Direction.Back:
                     dir = new Vector3(0, -1, 0);
                     break;
-                case InputControl.Direction.LEFT:
+                case InputControl.Direction.Left:
                     dir = new Vector3(-1, 0, 0);
                     break;
-                case InputControl.Direction.RIGHT:
+                case InputControl.Direction.Right:
                     dir = new Vector3(1, 0, 0);
                     break;
                 default:
@@ -1587,7 +1587,7 @@ namespace AnimationDriver
                 player.QGSpinrtDirection = InputControl.Instance.KeyDoubleClickKeyDirection;
             }
             // 是否满足滑翔的条件，如果可滑翔，尝试发送滑翔消息
-            else if (InputControl.Instance.IsDown(InputControl.InputState.Sprint) && !InputControl.Instance.IsDownPrev(InputControl.InputState.Sprint))
+            else if (InputControl.Instance.IsDown(InputControl.InputState.Accelerate) && !InputControl.Instance.IsDownPrev(InputControl.InputState.Accelerate))
             {
                 AnimationProxy.BroadcastMessage(player, "qgGlide", AnimationProxy.BroadcastType.Time, QingGongMsgCacheTime);
             }
@@ -1595,7 +1595,7 @@ namespace AnimationDriver
 
         public static void OnQingGongSprintStartEnter(Player player)
         {
-            if (player.QGSpinrtDirection == InputControl.Direction.DOWN)
+            if (player.QGSpinrtDirection == InputControl.Direction.Back)
             {
                 player.Direction = (float)((int)Camera.Instance.Yaw + 180);
             }
@@ -1629,7 +1629,7 @@ namespace AnimationDriver
                 player.QGSpinrtDirection = InputControl.Instance.KeyDoubleClickKeyDirection;
             }
             // 是否满足滑翔的条件，如果可滑翔，尝试发送滑翔消息
-            else if (InputControl.Instance.IsDown(InputControl.InputState.Sprint) && !InputControl.Instance.IsDownPrev(InputControl.InputState.Sprint))
+            else if (InputControl.Instance.IsDown(InputControl.InputState.Accelerate) && !InputControl.Instance.IsDownPrev(InputControl.InputState.Accelerate))
             {
                 AnimationProxy.BroadcastMessage(player, "qgGlide", AnimationProxy.BroadcastType.Time, QingGongMsgCacheTime);
             }
@@ -1890,13 +1890,13 @@ namespace AnimationDriver
             float fDodgeDegree = 0.0f;
             if (InputControl.Instance.HasKeyDirection)
             {
-                if (InputControl.Instance.KeyDirection == InputControl.Direction.UP)
+                if (InputControl.Instance.KeyDirection == InputControl.Direction.Forward)
                     fDodgeDegree = 0.0f;
-                if (InputControl.Instance.KeyDirection == InputControl.Direction.RIGHT)
+                if (InputControl.Instance.KeyDirection == InputControl.Direction.Right)
                     fDodgeDegree = WalkRayCastLength;
-                if (InputControl.Instance.KeyDirection == InputControl.Direction.DOWN)
+                if (InputControl.Instance.KeyDirection == InputControl.Direction.Back)
                     fDodgeDegree = 180.0f;
-                if (InputControl.Instance.KeyDirection == InputControl.Direction.LEFT)
+                if (InputControl.Instance.KeyDirection == InputControl.Direction.Left)
                     fDodgeDegree = 270.0f;
             }
 
@@ -1957,9 +1957,9 @@ namespace AnimationDriver
             else
                 player.HorizonAxisSpeed = 0;
 
-            if (InputControl.Instance.IsDown(InputControl.InputState.Up))
+            if (InputControl.Instance.IsDown(InputControl.InputState.Forward))
                 player.VerticalAxisSpeed = 1; 
-            else if (InputControl.Instance.IsDown(InputControl.InputState.Down))
+            else if (InputControl.Instance.IsDown(InputControl.InputState.Back))
                 player.VerticalAxisSpeed = bStrafe ? -1 : 1;
             else
                 player.VerticalAxisSpeed = bStrafe ? 0 : 1;
@@ -2021,7 +2021,7 @@ namespace AnimationDriver
 
         public static void OnBeUnloadedEnter(Player player)
         {
-            player.SetDefenceState(DefenceStates.DS_BeUnloading);
+            player.SetDefenceState(DefenceStates.DS_BeUnloaded);
         }
 
         public static void OnBeUnloadedLeave(Player player)
@@ -2035,7 +2035,7 @@ namespace AnimationDriver
         }
         public static void TryExecute(Player player)
         {
-            if (InputControl.Instance.IsDown(InputControl.InputState.Assassin))
+            if (InputControl.Instance.IsDown(InputControl.InputState.Execute))
             {
                 Npc target = GetCanKillNpc(player);
                 if (target == null)

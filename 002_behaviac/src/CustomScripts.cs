@@ -4,7 +4,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node38() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -14,7 +14,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node39() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -24,7 +24,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node40() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -34,7 +34,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node41() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -44,7 +44,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node42() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -57,7 +57,7 @@ namespace behaviac {
         protected override global::behaviac.EBTStatus update_impl(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
             int __param1 = pAgent.GetVariable<int>("_$local_task_param_$_2");
             ulong __param0 = pAgent.GetVariable<ulong>("_$local_task_param_$_0");
-            global::behaviac.EBTStatus result = ((global::PLAYER)(pAgent)).GetHurt(__param1, __param0);
+            global::behaviac.EBTStatus result = ((global::behaviac.PLAYER)(pAgent)).GetHurt(__param1, __param0);
             return result;
         }
     }
@@ -67,7 +67,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node22() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -77,7 +77,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node23() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -87,7 +87,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node24() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -97,7 +97,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node25() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -107,7 +107,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node26() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -117,7 +117,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node27() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -127,7 +127,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node28() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -137,7 +137,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node29() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -150,7 +150,7 @@ namespace behaviac {
         protected override global::behaviac.EBTStatus update_impl(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
             ulong __param0 = pAgent.GetVariable<ulong>("_$local_task_param_$_0");
             int __param2 = pAgent.GetVariable<int>("_$local_task_param_$_2");
-            global::behaviac.EBTStatus result = ((global::PLAYER)(pAgent)).CalcBalance(__param0, __param2);
+            global::behaviac.EBTStatus result = ((global::behaviac.PLAYER)(pAgent)).CalcBalance(__param0, __param2);
             return result;
         }
     }
@@ -160,7 +160,7 @@ namespace behaviac {
         public Condition_bt_PlayerAI_SkillHit_node14() {
         }
         protected override global::behaviac.EBTStatus update_impl(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::GameObject.DefenceStates __param0 = ((global::PLAYER)(pAgent)).DefenceState;
+            global::GameObject.DefenceStates __param0 = ((global::behaviac.PLAYER)(pAgent)).DefenceState;
             global::GameObject.DefenceStates __param1 = 0;
             return __param0 != __param1 ? global::behaviac.EBTStatus.BT_SUCCESS : global::behaviac.EBTStatus.BT_FAILURE;
         }
@@ -172,7 +172,7 @@ namespace behaviac {
         }
         protected override global::behaviac.EBTStatus update_impl(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
             ulong __param0 = pAgent.GetVariable<ulong>("_$local_task_param_$_0");
-            int __param1 = ((global::PLAYER)(pAgent)).GetTargetAngle(__param0);
+            int __param1 = ((global::behaviac.PLAYER)(pAgent)).GetTargetAngle(__param0);
             int __param2 = 45;
             return __param1 <= __param2 ? global::behaviac.EBTStatus.BT_SUCCESS : global::behaviac.EBTStatus.BT_FAILURE;
         }
@@ -186,7 +186,7 @@ namespace behaviac {
         protected override global::behaviac.EBTStatus update_impl(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
             ulong __param0 = pAgent.GetVariable<ulong>("_$local_task_param_$_0");
             int __param2 = pAgent.GetVariable<int>("_$local_task_param_$_2");
-            global::behaviac.EBTStatus result = ((global::PLAYER)(pAgent)).ApplySkillDefence(__param0, __param2);
+            global::behaviac.EBTStatus result = ((global::behaviac.PLAYER)(pAgent)).ApplySkillDefence(__param0, __param2);
             return result;
         }
     }
@@ -199,7 +199,7 @@ namespace behaviac {
         protected override global::behaviac.EBTStatus update_impl(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
             ulong __param0 = pAgent.GetVariable<ulong>("_$local_task_param_$_0");
             int __param2 = pAgent.GetVariable<int>("_$local_task_param_$_2");
-            global::behaviac.EBTStatus result = ((global::PLAYER)(pAgent)).ApplySkillHit(__param0, __param2);
+            global::behaviac.EBTStatus result = ((global::behaviac.PLAYER)(pAgent)).ApplySkillHit(__param0, __param2);
             return result;
         }
     }
@@ -209,7 +209,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node30() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -219,7 +219,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node31() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -229,7 +229,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node32() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }
@@ -239,7 +239,7 @@ namespace behaviac {
         public CustomScript_bt_PlayerAI_SkillHit_node33() {
         }
         protected override global::behaviac.EBTStatus ExecuteScript(global::behaviac.Agent pAgent, global::behaviac.EBTStatus childStatus) {
-            global::PLAYER ai = ((global::PLAYER)(pAgent));
+            global::behaviac.PLAYER ai = ((global::behaviac.PLAYER)(pAgent));
             return global::behaviac.EBTStatus.BT_SUCCESS;
         }
     }

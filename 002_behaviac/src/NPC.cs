@@ -248,7 +248,7 @@ namespace behaviac {
 				return _GameWorldNpc.currentTargetDistance;
 			}
 		}
-		private DefenceStates _DefenceState = DefenceStates.Null;
+		private DefenceStates _DefenceState = DefenceStates.DS_None;
 	    public DefenceStates DefenceState
 		{
 			set
@@ -418,7 +418,7 @@ namespace behaviac {
 				return _intDirection;
 			}
 		}
-		private JobType _Job = JobType.SWORDMAN;
+		private JobType _Job = JobType.Nothing;
 	    public JobType Job
 		{
 			set
@@ -442,7 +442,7 @@ namespace behaviac {
 				return _GameWorldNpc.LeftSpacing;
 			}
 		}
-		private AIStates _LogicState = AIStates.GOODSTATE;
+		private AIStates _LogicState = AIStates.Normal;
 	    public AIStates LogicState
 		{
 			set
@@ -493,7 +493,7 @@ namespace behaviac {
 				return _GameWorldNpc.MaxSpeed;
 			}
 		}
-		private MoveStates _MoveState = MoveStates.NULL;
+		private MoveStates _MoveState = MoveStates.Invalid;
 	    public MoveStates MoveState
 		{
 			get
@@ -683,7 +683,7 @@ namespace behaviac {
 				return _GameWorldNpc.patrolPathBTeam;
 			}
 		}
-		private PatrolState _patrolState = PatrolState.TEAMPATROL;
+		private PatrolState _patrolState = PatrolState.Patrol;
 	    public PatrolState patrolState
 		{
 			set
@@ -999,7 +999,7 @@ namespace behaviac {
 				return _GameWorldNpc.ShowPlan;
 			}
 		}
-		private PlanEventType _PlanType = PlanEventType.OFFENSE;
+		private PlanEventType _PlanType = PlanEventType.Attack;
 	    public PlanEventType PlanType
 		{
 			set
@@ -1024,7 +1024,7 @@ namespace behaviac {
 				return neww;
 			}
 		}
-		private FightingState _playerState = FightingState.ATTACKER1;
+		private FightingState _playerState = FightingState.Fighting;
 	    public FightingState playerState
 		{
 			set
@@ -1259,7 +1259,7 @@ namespace behaviac {
 				return _TargetAngle;
 			}
 		}
-		private PatrolState _TeamPatrolState = PatrolState.TEAMPATROL;
+		private PatrolState _TeamPatrolState = PatrolState.Patrol;
 	    public PatrolState TeamPatrolState
 		{
 			get
@@ -1415,7 +1415,7 @@ namespace behaviac {
 		private void _OnAroundLeft(object sender, EventArgs args)
 		{
 			GameEvent.ScriptEvent.NpcAroundLeftArgs a = (GameEvent.ScriptEvent.NpcAroundLeftArgs)args;
-			if (a.ObjectID == _GameWorldNpc.ID && _GameWorldNpc.MoveState != MoveStates.ARROUND_LEFT)
+			if (a.ObjectID == _GameWorldNpc.ID && _GameWorldNpc.MoveState != MoveStates.StrafeLeft)
 			{
 				base.FireEvent<int>("AroundLeft", a.distance);
 			}
@@ -1424,7 +1424,7 @@ namespace behaviac {
 		private void _OnAroundRight(object sender, EventArgs args)
 		{
 			GameEvent.ScriptEvent.NpcAroundRightArgs a = (GameEvent.ScriptEvent.NpcAroundRightArgs)args;
-			if (a.ObjectID == _GameWorldNpc.ID && _GameWorldNpc.MoveState != MoveStates.ARROUND_RIGHT) {
+			if (a.ObjectID == _GameWorldNpc.ID && _GameWorldNpc.MoveState != MoveStates.StrafeRight) {
 				base.FireEvent<int>("AroundRight", a.distance);
 			}
 		}
@@ -1435,7 +1435,7 @@ namespace behaviac {
 			if (a.VictimID == ID)
 			{
 				ForceRelations re = GetForceRelations(a.AttackerID);
-				if (re > ForceRelations.NEUTRAL)
+				if (re > ForceRelations.Neutral)
 				{
 					_GameWorldNpc.m_HitArgs.v3CollisionPos = a.CollisionPos;
 					base.FireEvent<ulong, string, int>("beHit", a.AttackerID, a.SkillAnimation, (int)a.SkillStateID);
@@ -1945,7 +1945,7 @@ namespace behaviac {
 		}
 		public EBTStatus GetPoolSkill(int nRingType, int nPoolIndex, int nQueueIndex, int nGroupIndex, uint uGroupCount, int nSlotID, int nDelayTime)
 		{
-			if (_GameWorldNpc.GetPoolSkill(nRingType, out nPoolIndex, out nQueueIndex, out nGroupIndex, out uGroupCount, out nSlotID, out nDelayTime))
+			if (_GameWorldNpc.GetPoolSkill(nRingType, ref nPoolIndex, ref nQueueIndex, ref nGroupIndex, ref uGroupCount, ref nSlotID, ref nDelayTime))
 			{
 				PoolIndex = nPoolIndex;
 				QueueIndex = nQueueIndex;
@@ -2090,7 +2090,7 @@ namespace behaviac {
 		}
 		public EBTStatus MorphemeBroadcastMessage(string strMsg)
 		{
-			_GameWorldNpc.MorphemeBroadcastMessage(strMsg, BroadcastType.BT_Action);
+			_GameWorldNpc.MorphemeBroadcastMessage(strMsg, BroadcastType.Normal);
 			return EBTStatus.BT_SUCCESS;
 		}
 		public EBTStatus MorphemeSendParam(string strName, float fValue)

@@ -19,7 +19,7 @@ namespace behaviac
             set { _BalanceValue = value; }
         }
 
-        private GameObject.DefenceStates _DefenceState = GameObject.DefenceStates.NONE;
+        private GameObject.DefenceStates _DefenceState = GameObject.DefenceStates.DS_None;
 
         public GameObject.DefenceStates DefenceState
         {
@@ -46,7 +46,7 @@ namespace behaviac
             return fSkillBlockType;
         }
 
-        private GameObject.MoveStates _MoveState = GameObject.MoveStates.NONE;
+        private GameObject.MoveStates _MoveState = GameObject.MoveStates.Invalid;
 
         public GameObject.MoveStates MoveState
         {
@@ -87,7 +87,7 @@ namespace behaviac
 
         public EBTStatus AddItem(int templateID)
         {
-            if (_GameWorldPlayer.AddItem(templateID) == ItemAddReturn.SUCCEED)
+            if (_GameWorldPlayer.AddItem(templateID) == ItemAddReturn.Success)
                 return EBTStatus.BT_SUCCESS;
             else
                 return EBTStatus.BT_FAILURE;
@@ -95,7 +95,7 @@ namespace behaviac
 
         public EBTStatus AddMission(int templateID)
         {
-            if (_GameWorldPlayer.AddMission(templateID) == MissionAddReturn.SUCCEED)
+            if (_GameWorldPlayer.AddMission(templateID) == MissionAddReturn.Success)
                 return EBTStatus.BT_SUCCESS;
             else
                 return EBTStatus.BT_FAILURE;
@@ -103,7 +103,7 @@ namespace behaviac
 
         public EBTStatus AddSkill(int templateID)
         {
-            if (_GameWorldPlayer.AddSkill(templateID) == SkillAddReturn.SUCCEED)
+            if (_GameWorldPlayer.AddSkill(templateID) == SkillAddReturn.Success)
                 return EBTStatus.BT_SUCCESS;
             else
                 return EBTStatus.BT_FAILURE;

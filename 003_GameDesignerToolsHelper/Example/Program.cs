@@ -124,9 +124,12 @@ static class Program
         grid.Columns.Add(column);
         grid.Rows.Add("自定义");
         controlForm.Controls.AddRange(new Control[] { new PropertyGridPro { Dock = DockStyle.Fill, SelectedObject = textBox }, grid, textBox });
-        controlForm.Shown += (s, e) => controlForm.Close();
+        controlForm.Shown += (s, e) =>
+        {
+            Console.WriteLine($"controls: combo cell '{grid.Rows[0].Cells[0].FormattedValue}', column items {string.Join(",", column.Items.Cast<object>())}");
+            controlForm.Close();
+        };
         Application.Run(controlForm);
-        Console.WriteLine($"controls: combo cell '{grid.Rows[0].Cells[0].FormattedValue}', column items {string.Join(",", column.Items.Cast<object>())}");
         timer.Stop();
     }
 }

@@ -1,5 +1,8 @@
+using System;
 using System.Diagnostics;
 using behaviac;
+using GameEvent;
+using GameObject;
 
 namespace GameLogic
 {
@@ -11,6 +14,10 @@ namespace GameLogic
             BehaviacRuntime.Instance.Initialize();
 
             GameObject.DramaMgr.GetInstance();
+
+            ScriptEvent.NpcStartAiEvent += new ScriptEvent.EventHandler(OnNpcStartAi);
+            ScriptEvent.OnlyAIStartAiEvent += new ScriptEvent.EventHandler(OnOnlyAIStartAi);
+            ScriptEvent.NpcDestroyEvent += new ScriptEvent.EventHandler(OnNpcDestroy);
 
             m_sWatcher = new Stopwatch();
             m_sWatcher.Start();
@@ -25,6 +32,10 @@ namespace GameLogic
 				m_sWatcher.Stop();
 				m_sWatcher = null;
 			}
+            ScriptEvent.NpcStartAiEvent -= new ScriptEvent.EventHandler(OnNpcStartAi);
+            ScriptEvent.OnlyAIStartAiEvent -= new ScriptEvent.EventHandler(OnOnlyAIStartAi);
+            ScriptEvent.NpcDestroyEvent -= new ScriptEvent.EventHandler(OnNpcDestroy);
+
             BehaviacRuntime.Instance.UnInitialize();
 
             return true;
@@ -33,6 +44,28 @@ namespace GameLogic
         public void Activate()
         {
             BehaviacRuntime.Instance.Activate(m_sWatcher.ElapsedMilliseconds);
+        }
+
+        // NPC 创建后按模板的 AI.name 启动行为树
+        void OnNpcStartAi(object sender, EventArgs args)
+        {
+            Npc tNpc = SceneMgr.GetInstance().GetNpc(((ScriptEvent.StartAiArgs)args).ID);
+            BehaviacRuntime.Instance.StartBehavior(tNpc, tNpc.AI);
+        }
+
+        void OnOnlyAIStartAi(object sender, EventArgs args)
+        {
+            OnlyAI tAI = NpcMgr.GetInstance().GetOnlyAI(((ScriptEvent.StartAiArgs)args).ID);
+            BehaviacRuntime.Instance.StartBehavior(tAI, tAI.AI);
+        }
+
+        // NPC 即将被回收：停止行为树并销毁（同 SCENE.DestroyNpc）
+        void OnNpcDestroy(object sender, EventArgs args)
+        {
+            ulong tID = ((ScriptEvent.NpcDestroyArgs)args).ID;
+            Npc tNpc = SceneMgr.GetInstance().GetNpc(tID);
+            BehaviacRuntime.Instance.KillBehavior(tNpc, tNpc.AI);
+            SceneMgr.GetInstance().DestroyNpc(tID);
         }
 	}
 }

@@ -9,6 +9,7 @@ using hbui = HummingbirdUIProxyx64;
 
 namespace GameLogic
 {
+    using Vector3 = Mathematics.Vector3; // BehaviacAI 的 global::Vector3 之外
     class PlayerLogic
     {
         SceneMgr m_scene;
@@ -63,7 +64,7 @@ namespace GameLogic
 
                     if (tNpc != null && tPlayer != null)
                     {
-                        tPlayer.CheckMision(MissionTargetType.pm_Monster, tNpc.templateID);
+                        tPlayer.CheckMision(MissionTargetType.Kill, tNpc.templateID);
                     }
                 }
             }
@@ -75,11 +76,13 @@ namespace GameLogic
             Player tPlayer = m_scene.GetPlayer();
 
             HBUIEvent.S2UI_OnPlayerCreated(tPlayer.Position.X, tPlayer.Position.Y, tPlayer.Position.Z, tPlayer.Direction);
+            behaviac.BehaviacRuntime.Instance.StartBehavior(tPlayer, tPlayer.AI);
         }
 
         void OnDestroyPlayer(object sender, EventArgs args)
         {
             Player tPlayer = m_scene.GetPlayer();
+            behaviac.BehaviacRuntime.Instance.KillBehavior(tPlayer, tPlayer.AI);
             m_scene.DestroyPlayer();
         }
 

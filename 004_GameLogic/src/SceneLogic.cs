@@ -11,6 +11,7 @@ using hbui = HummingbirdUIProxyx64;
 
 namespace GameLogic
 {
+    using Vector3 = Mathematics.Vector3; // BehaviacAI 的 global::Vector3 之外
     partial class SceneLogic
     {
         private Table m_tabGlobal;

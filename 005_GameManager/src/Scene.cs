@@ -47,17 +47,17 @@ namespace GameManager
             ID = 0;
         }
 
-        public Npc CreateNpc(uint _templateID, Float3 pos, string _AI)
+        public Npc CreateNpc(uint _templateID, Mathematics.Vector3 pos, string _AI)
         {
             try
             {
-                Npc tmpNpc = new Npc(_templateID, pos);
+                Npc tmpNpc = new Npc((int)_templateID, pos, 0, "", -1);
 
                 if (_AI != null && !_AI.Equals(""))
                 {
-                    if (Workspace.Instance.StartBehavior(tmpNpc, _AI))
+                    if (BehaviacRuntime.Instance.StartBehavior(tmpNpc, _AI))
                     {
-                        tmpNpc.AI = _AI;
+                        //tmpNpc.AI = _AI; Npc.AI 现取自模板的 AI.name
 
                         npcList.Add(tmpNpc.ID, tmpNpc);
 
@@ -149,7 +149,7 @@ namespace GameManager
                 {
                     if (tmpNpc.AI != null && !tmpNpc.AI.Equals(""))
                     {
-                        if (!Workspace.Instance.KillBehavior(tmpNpc, tmpNpc.AI))
+                        if (!BehaviacRuntime.Instance.KillBehavior(tmpNpc, tmpNpc.AI))
                         {
                              Debug.Output("卸载AI [" + tmpNpc.AI + "] 失败！！");
                         }

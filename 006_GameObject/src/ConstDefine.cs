@@ -120,6 +120,7 @@ namespace GameObject
         DS_Perfect_Parry,   // 完美弹挡
         DS_BeUnloaded,      // 被卸下武器
         DS_BeExecuted,      // 被处决
+        DS_BlockIdle,       // 格挡待机
     }
 
     /// <summary>

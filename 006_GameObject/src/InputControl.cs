@@ -32,6 +32,7 @@ namespace GameObject
             Dodge            = 0x10000, // 闪避     
             Lock             = 0x20000, // 锁敌
             Execute          = 0x40000, // 处决
+            RightMouse       = 0x80000, // 鼠标右键
             
         }
 

@@ -19,7 +19,7 @@ namespace GameObject
                 m_f3Translation = f3Translation;
                 m_uOwnerID = uOwnerID;
                 Enabled = bEnabled;
-                m_tabProperty = tabProperty ?? new Table();
+                m_tabProperty = tabProperty;
             }
 
             public bool Enabled { get; set; }
@@ -29,8 +29,7 @@ namespace GameObject
             {
                 get
                 {
-                    Object owner = SceneMgr.GetInstance().GetObject(m_uOwnerID);
-                    return owner == null ? m_f3Translation : owner.Position + m_f3Translation;
+                    return SceneMgr.GetInstance().GetObject(m_uOwnerID).Position + m_f3Translation;
                 }
             }
 

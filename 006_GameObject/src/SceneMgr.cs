@@ -160,6 +160,10 @@ namespace GameObject
 
         public bool LoadSceneData(uint nSceneID)
         {
+            LoadSceneNPC(SceneName);
+
+            if (GameEvent.ScriptEvent.SceneDataLoadedFinishEvent != null)
+                GameEvent.ScriptEvent.SceneDataLoadedFinishEvent(this, new EventArgs());
             return true;
         }
 

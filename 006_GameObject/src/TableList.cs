@@ -287,6 +287,8 @@ namespace GameObject
         public void UnLoad()
         {
             skillStateDictionary.Clear();
+            m_mapInterAnim.Clear();
+            beAttackedDatas.Clear();
         }
 
         public static SkillState GetSkillState(int id)

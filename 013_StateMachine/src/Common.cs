@@ -3,8 +3,6 @@ using System;
 using Script;
 using GameObject;
 using GameEvent;
-using SemanticProxy;
-using GameWorldProxy;
 
 namespace StateMachine
 {

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 
 using Script;
-using GameWorldProxy;
 using GameObject;
 using GameEvent;
 

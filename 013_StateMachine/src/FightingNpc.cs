@@ -23,7 +23,7 @@ namespace StateMachine
         public static void OnGroundExecute(GameObject.Object owner)
         {
             if (GameTimer.Instance.CurrentFrameTime - owner.GroundEnterTime > 5000)
-                owner.SendStateMachineRequest("Stop", StateMachineRequestValidTime.Immediately);
+                owner.SendStateMachineRequest("Stop", StateMachineRequestValidTime.Normal);
         }
     }
 }

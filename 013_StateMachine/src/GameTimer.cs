@@ -1,7 +1,6 @@
 using System;
 
 using Script;
-using GameWorldProxy;
 using GameObject;
 using GameEvent;
 

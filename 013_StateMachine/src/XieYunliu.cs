@@ -2,8 +2,6 @@ using System;
 
 using Script;
 using GameEvent;
-using SemanticProxy;
-using GameWorldProxy;
 using GameObject;
 
 namespace StateMachine
@@ -53,7 +51,7 @@ namespace StateMachine
 
         public static bool IsDoubleClickDirection()
         {            
-            return GameObject.InputControl.Instance.KeyDoubleClickKeyDirection != GameObject.InputControl.InputState.InputState_Dormancy; 
+            return GameObject.InputControl.Instance.KeyDoubleClickKeyDirection != GameObject.InputControl.Direction.None; 
         }
         
         public static void OnGlobalExecute(GameObject.Object owner)
@@ -66,27 +64,27 @@ namespace StateMachine
 
         public static void OnAirFightExecute(GameObject.Object owner)
         {
-            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_Block)
-				|| GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.InputState_Block))
+            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.Block)
+				|| GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.Block))
             {
-                if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_DoubleClick_Left))
+                if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.LightAttack))
                 {
-                    owner.SendStateMachineRequest(RequestAirAltLeftAttack, StateMachineRequestValidTime.Immediately);
+                    owner.SendStateMachineRequest(RequestAirAltLeftAttack, StateMachineRequestValidTime.Normal);
                 }
-                else if(GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_DoubleClick_Right))
+                else if(GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.HeavyAttack))
                 {
-                    owner.SendStateMachineRequest(RequestAirAltRightAttack, StateMachineRequestValidTime.Immediately);
+                    owner.SendStateMachineRequest(RequestAirAltRightAttack, StateMachineRequestValidTime.Normal);
                 }                
             }
             else
             {
-                if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_DoubleClick_Left))
+                if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.LightAttack))
                 {
-                    owner.SendStateMachineRequest(RequestAirLeftAttack, StateMachineRequestValidTime.Immediately);
+                    owner.SendStateMachineRequest(RequestAirLeftAttack, StateMachineRequestValidTime.Normal);
                 }
-                else if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_DoubleClick_Right))
+                else if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.HeavyAttack))
                 {
-                    owner.SendStateMachineRequest(RequestAirRightAttack, StateMachineRequestValidTime.Immediately);
+                    owner.SendStateMachineRequest(RequestAirRightAttack, StateMachineRequestValidTime.Normal);
                 }
             }
         }
@@ -137,19 +135,19 @@ namespace StateMachine
 
         public static void OnBeAttackedExecute(GameObject.Object owner)
         {
-            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_Block))
+            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.Block))
             {
-                if ( !GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.InputState_Block)
+                if ( !GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.Block)
                     || GameObject.InputControl.Instance.KeyDirectionPrev != GameObject.InputControl.Instance.KeyDirection )
                 {
                     if (GameObject.InputControl.Instance.HasKeyDirection)
                     {
-                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.ForNextFewFrames, 200);
+                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.Time, 200);
                         return;
                     }
                 }
 
-                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.TillNextExecution, 0);
+                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.Frame, 0);
                 return;
             }
         }
@@ -164,9 +162,9 @@ namespace StateMachine
 
         public static void OnChargeExecute(GameObject.Object owner)
         {
-            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_DoubleClick_Right))
+            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.HeavyAttack))
             {
-                owner.SendStateMachineRequest(RequestChargeAttack, GameObject.StateMachineRequestValidTime.Immediately);
+                owner.SendStateMachineRequest(RequestChargeAttack, GameObject.StateMachineRequestValidTime.Normal);
             }
         }
 
@@ -180,28 +178,28 @@ namespace StateMachine
             if (owner.OnGround())
             {
                 if (GameObject.InputControl.Instance.HasKeyDirection)
-                    owner.SendStateMachineRequest(RequestForward, StateMachineRequestValidTime.TillNextExecution);                                       
+                    owner.SendStateMachineRequest(RequestForward, StateMachineRequestValidTime.Frame);                                       
                 else
-                    owner.SendStateMachineRequest(RequestStop, StateMachineRequestValidTime.TillNextExecution);
+                    owner.SendStateMachineRequest(RequestStop, StateMachineRequestValidTime.Frame);
                     
             }
             else
-                owner.SendStateMachineRequest(RequestDodgeLoop, StateMachineRequestValidTime.TillNextExecution);
+                owner.SendStateMachineRequest(RequestDodgeLoop, StateMachineRequestValidTime.Frame);
             
 
-            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_Block))
+            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.Block))
             {
-                if ( !GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.InputState_Block)
+                if ( !GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.Block)
                      || GameObject.InputControl.Instance.KeyDirectionPrev != GameObject.InputControl.Instance.KeyDirection )
                 {
                     if (GameObject.InputControl.Instance.HasKeyDirection)
                     {
-                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.ForNextFewFrames);
+                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.Time);
                         return;
                     }
                 }
                 
-                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.TillNextExecution, 0);
+                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.Frame, 0);
                 return;
             }
         }
@@ -224,38 +222,38 @@ namespace StateMachine
 
         public static void OnDodgeLandExecute(GameObject.Object owner)
         {
-            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_Block))
+            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.Block))
             {
-                if (!GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.InputState_Block)
+                if (!GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.Block)
                     || GameObject.InputControl.Instance.KeyDirectionPrev != GameObject.InputControl.Instance.KeyDirection)
                 {
                     if (GameObject.InputControl.Instance.HasKeyDirection)
                     {
-                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.Immediately);
+                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.Normal);
                         return;
                     }
                 }
 
-                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.TillNextExecution, 0);
+                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.Frame, 0);
                 return;
             }
         }
 
         public static void OnDodgeForwardExecute(GameObject.Object owner)
         {
-            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.InputState_Block))
+            if (GameObject.InputControl.Instance.IsDown(GameObject.InputControl.InputState.Block))
             {
-                if (!GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.InputState_Block)
+                if (!GameObject.InputControl.Instance.IsDownPrev(GameObject.InputControl.InputState.Block)
                     || GameObject.InputControl.Instance.KeyDirectionPrev != GameObject.InputControl.Instance.KeyDirection)
                 {
                     if (GameObject.InputControl.Instance.HasKeyDirection)
                     {
-                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.Immediately);
+                        owner.SendStateMachineRequest(RequestDodge, GameObject.StateMachineRequestValidTime.Normal);
                         return;
                     }
                 }
 
-                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.TillNextExecution, 0);
+                owner.SendStateMachineRequest(RequestBlockIdle, GameObject.StateMachineRequestValidTime.Frame, 0);
                 return;
             }
         }

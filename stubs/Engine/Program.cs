@@ -51,7 +51,7 @@ class Program
         TextReader input = args.Length > 0 ? File.OpenText(args[0]) : Console.In;
         string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
         s_core = Assembly.LoadFrom(Path.Combine(dir, "Script.dll")).CreateInstance("Script.Core");
-        Console.WriteLine("[Engine] Initialize " + Call("Initialize", new Table()));
+        Console.WriteLine("[Engine] Initialize " + Call("Initialize", Module1.Spawn(0, new Table("G.json"))) /* _G，可 dump 0 */);
         uint tick = 0;
         string line;
         while ((line = input.ReadLine()) != null)

@@ -63,7 +63,7 @@ public class CountPlugin : ScriptPlugin.IPlugin
     public void Update() { m_frames++; }
 }", "frames 5");
             Assert.Contains("loaded", output);
-            Assert.Contains("unloaded after", output); // TODO tighten: [1-5] once all add-ins load
+            Assert.Matches(@"unloaded after [1-5]\b", output);
         }
 
         [Fact]

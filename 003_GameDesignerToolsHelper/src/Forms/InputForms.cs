@@ -40,7 +40,6 @@ namespace GameDesignerToolsHelper.Forms
             m_textBox.Multiline = true;
             m_textBox.AcceptsReturn = true;
             m_textBox.ScrollBars = ScrollBars.Both;
-            AcceptButton = null;
         }
     }
 

@@ -56,9 +56,10 @@ namespace GameDesignerToolsHelper.Forms
         public TwoListForm(string list1Description, List<string> list1Group, string list2Description, List<string> list2Group, string titleText, bool readOnly) : base(titleText)
         {
             AddMain(new GroupBox { Text = list2Description }).Controls.Add(m_list2);
-            var list1Box = new GroupBox { Text = list1Description, Dock = DockStyle.Left, Width = 200 };
+            var list1Box = new GroupBox { Text = list1Description, Dock = DockStyle.Left, Width = 140 };
             list1Box.Controls.Add(m_list1);
             Controls.Add(list1Box);
+            m_buttonPanel.SendToBack();
             m_list1.Items.AddRange(list1Group.ToArray());
             m_list2.Items.AddRange(list2Group.ToArray());
             AddButton("←", () => MoveSelectedItem(m_list2, m_list1)).Enabled = !readOnly;

@@ -1,0 +1,49 @@
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Tests.StateMachine;
+using Xunit;
+
+namespace Tests.AnimationDriver
+{
+    [Collection("host")]
+    public class AnimationDriverTests
+    {
+        [Fact]
+        public void DriversWriteAnimationMessagesAndParams()
+        {
+            string output = Actors.Run("fire InputState 4 true\nfire AnimationDriverScript 1 XieYunLiuDriver OnIdleExecute 0\ndump 1\n" +
+                "fire AnimationDriverScript {npc} FightingNpcDriver OnBlockEnter 2\ndump {npc}\n" +
+                "fire InputState 4 false\nfire InputState 0 true\nfire AnimationDriverScript 1 UGCCharacterDirver OnIdleExecute 0\ndump 1");
+            string[] player = Actors.Dumps(output, "1");
+            Assert.Contains("morpheme={broadcastMessageName=Jump, broadcastMessageType=1, broadcastMessage=1}", player[0]);
+            Assert.Contains("sendParamName=ControlParameters|BlockButtonDown, sendParamValue=1", Actors.Dumps(output, Actors.Npc(output))[0]);
+            Assert.Contains("SetDefenceState-----------:DS_Block", output);
+            Assert.Contains("broadcastMessageName=Forward, broadcastMessageType=1, sendParamName=ControlParameters|Speed, sendParamValue=1", player[1]);
+        }
+
+        [Fact]
+        public void TimedBlockDisplacementIsAppliedEachFrameUntilItsTimeIsUp()
+        {
+            string output = Actors.Run("fire AnimationDriverScript {npc} FightingNpcDriver OnBlockEnter 2\nframes 8 50",
+                "var t = new Script.Table(); t.Set(\"BlockDistance\", 100); t.Set(\"BlockSmoothTime\", 200); var s = new SkillState(); s.Init(9, t); npc.BeHitSkillState = s;",
+                "var m = npc.kvApplication.GetTable(\"morpheme\"); if (m.Has(\"additionalDeltaTranslation\")) { Script.Debug.Output(\"delta \" + m.GetFloat3(\"additionalDeltaTranslation\").Z); m.Clear(\"additionalDeltaTranslation\"); }");
+            float[] deltas = Regex.Matches(output, @"delta (\S+)").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+            Assert.InRange(deltas.Length, 2, 6);
+            Assert.All(deltas, d => Assert.True(d < 0));
+            Assert.Equal(-100f, deltas.Sum(), 2);
+        }
+
+        [Fact]
+        public void NpcDriverTurnsAndSpeedsUpTowardWhatIsExpectedWithoutOvershoot()
+        {
+            string output = Actors.Run("frames 2 20\nfire AnimationDriverScript {npc} NpcBasicDriver OnGlobalExecute 2\nfire AnimationDriverScript {npc} NpcBasicDriver OnForwardExecute 2\ndump {npc}\n" +
+                "frames 1 400\nfire AnimationDriverScript {npc} NpcBasicDriver OnGlobalExecute 2\ndump {npc}", "npc.ExpectSpeed = 0.5f; npc.ExpectDirection = 270;");
+            string[] dumps = Actors.Dumps(output, Actors.Npc(output));
+            float speed = float.Parse(Regex.Match(dumps[0], @", Speed=([\d.]+)").Groups[1].Value, CultureInfo.InvariantCulture);
+            Assert.InRange(speed, 0.01f, 0.2f);
+            Assert.Contains("sendParamName=ControlParameters|Heading, sendParamValue=-90", dumps[0]);
+            Assert.Contains(", Speed=0.5}", dumps[1]);
+        }
+    }
+}

@@ -1,0 +1,200 @@
+using Xunit;
+
+namespace Tests.GameObject
+{
+    // 006 的各项工作：在宿主中由引擎事件驱动；尚无调用方的公开调用由测试插件在 "fire test" 时逐步执行。
+    // 插件同时代替尚未接上的订阅方：AI 端（NpcStartAiEvent）、UI 的任务面板（OpenQuestPanel/UpdateQuestPanel）。
+    [Collection("host")]
+    public class GameObjectTests
+    {
+        static string Run(string commands, string steps)
+        {
+            return Host.RunWithPlugin(@"
+using System; using System.Linq; using GameObject; using GameObject.Anchor; using GameEvent; using Script;
+public class JobPlugin : ScriptPlugin.IPlugin
+{
+    int m_step;
+    public bool Load()
+    {
+        GameWorldEvent.DebugEvent += (s, a) => { try { Step(m_step++, SceneMgr.GetInstance()); } catch (Exception e) { Console.WriteLine(e); } };
+        ScriptEvent.CommitInputEvent += (s, a) => Console.WriteLine(""commit "" + ((ScriptEvent.CommitInputArgs)a).InputState + "" "" + ((ScriptEvent.CommitInputArgs)a).IsDown);
+        ScriptEvent.NpcStartAiEvent += (s, a) => Console.WriteLine(""AI start "" + ((ScriptEvent.StartAiArgs)a).ID);
+        ScriptEvent.OpenQuestPanel += (s, a) => Console.WriteLine(""quest open"");
+        ScriptEvent.UpdateQuestPanel += (s, a) => Console.WriteLine(""quest update"");
+        return true;
+    }
+    public bool Unload() { return true; }
+    public void Update() { }
+    void Step(int step, SceneMgr sm)
+    {
+        Player p = sm.GetPlayer();
+        " + steps + @"
+    }
+}", "frames 1 300\nspawn 1 GameWorld/player.json\nfire PlayerCreated\n" + commands);
+        }
+
+        [Fact]
+        public void PlayerCreatedBindsLocalPlayerAndDestroyPlayerRemovesIt()
+        {
+            string output = Run("fire test\nfire DestroyPlayer\nfire test", @"
+        if (step == 0) Console.WriteLine(""player "" + p.ID + "" rings "" + p.ringDistance.Count + "" balance "" + p.BalanceRecoverPoint + "" sound "" + p.GetPlayerMoveSound() + "" skills "" + p.SkillExist(1) + p.SkillExist(2));
+        if (step == 1) Console.WriteLine(""player gone "" + (p == null));");
+            Assert.Contains("[UI] S2UI_OnPlayerCreated {X=100, Y=0, Z=100", output);
+            Assert.Contains("player 1 rings 2 balance 10 sound 3 skills TrueTrue", output);
+            Assert.Contains("player gone True", output);
+        }
+
+        [Fact]
+        public void RemotePlayerFollowsItsOwnInputAndIsDestroyed()
+        {
+            string output = Run("spawn 5 GameWorld/player.json\nfire RemotePlayerCreated 5\nfire SyncRemoteInputState 5 0 true\nfire test\nfire DestroyRemotePlayer 5\nfire test", @"
+        Player r = sm.GetRemotePlayer(5);
+        if (step == 0) Console.WriteLine(""remote "" + r.ID + "" forward "" + r.RemoteInputState.IsDown(InputControl.InputState.Forward) + "" local "" + InputControl.Instance.IsDown(InputControl.InputState.Forward));
+        if (step == 1) Console.WriteLine(""remote gone "" + (r == null));");
+            Assert.Contains("remote 5 forward True local False", output);
+            Assert.Contains("remote gone True", output);
+        }
+
+        [Fact]
+        public void InputStateSetsKeysDoubleClickDirectionAndSpeedAndCommitsInput()
+        {
+            string output = Run("fire UpdateCameraInfo 90 0 0 0 0 0 0 0 false 2\nfire InputState 0 true\nfire InputState 0 false\nfire InputState 0 true\nfire InputState 12 true\nfire test\n" +
+                "fire InputState 0 false\nframes 1 300\nfire InputState 0 true\nfire test", @"
+        InputControl ic = InputControl.Instance;
+        Console.WriteLine(""input "" + step + "" "" + ic.IsDown(InputControl.InputState.Forward) + "" "" + ic.KeyDoubleClickKeyDirection + "" "" + ic.ExpectDirection + "" "" + ic.ForwardSpeed);");
+            Assert.Contains("commit 1 True", output);
+            Assert.Contains("commit 4096 True", output);
+            Assert.Contains("input 0 True Forward 270 2", output);
+            Assert.Contains("input 1 True None 270 2", output);   // 两次按下相隔超过 200 毫秒不算双击
+        }
+
+        [Fact]
+        public void UpdateCameraInfoSetsCameraState()
+        {
+            string output = Run("fire UpdateCameraInfo 45 10 0 1 2 3 4 5 true 1\nfire test", @"
+        Camera c = Camera.Instance;
+        Console.WriteLine(""camera "" + c.Yaw + "" "" + c.Pitch + "" "" + c.Position + "" "" + c.MouseMove + "" "" + c.IsMoveControl + "" "" + c.IsGodMode);");
+            Assert.Contains("camera 45 10 (1, 2, 3) (4, 5) True True", output);
+        }
+
+        [Fact]
+        public void NpcIsSpawnedFromItsTemplateAndDestroyed()
+        {
+            string output = Run("fire test", @"
+        int before = sm.GetAllNpc().Count;
+        Npc n = sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 90);
+        Console.WriteLine(""npc "" + n.ID + "" "" + n.name + "" "" + n.Position + "" "" + n.AI + "" "" + (sm.GetAllNpc().Count - before));
+        Console.WriteLine(""destroyed "" + sm.DestroyNpc(n.ID) + "" "" + (sm.GetAllNpc().Count - before));");
+            var id = System.Text.RegularExpressions.Regex.Match(output, @"npc (\d+) guard \(200, 0, 200\) BaseFightingAI/Stake_Refresh 1").Groups[1].Value;
+            Assert.NotEqual("", id);
+            Assert.Contains("[Engine] ActObject " + id, output);
+            Assert.Contains("AI start " + id, output);
+            Assert.Contains("destroyed True 0", output);
+        }
+
+        [Fact]
+        public void MissionCountsKillsCompletesAndTimesOut()
+        {
+            string output = Run("fire test\nframes 1\nfire test", @"
+        if (step == 0)
+        {
+            Console.WriteLine(""mission "" + p.AddMission(1) + "" "" + p.AddMission(1));
+            Npc n = sm.CreateNpc(1, p.Position, 0);
+            Mission m = p.GetMissionTable()[1];
+            n.FireKillEvent(1);
+            Console.WriteLine(""kills "" + m.GetParent(0).GetTable(""Condition"").GetInteger(""count"") + "" "" + m.complete);
+            n.FireKillEvent(1);
+            Console.WriteLine(""complete "" + m.complete);
+        }
+        else Console.WriteLine(""child failed "" + p.GetMissionTable()[1].GetChild(0, 0).GetInteger(""fail""));");
+            Assert.Contains("quest open", output);
+            Assert.Contains("mission Success Already", output);
+            Assert.Contains("kills 1 False", output);
+            Assert.Contains("complete True", output);
+            Assert.DoesNotContain("Load award template fail", output);
+            Assert.Contains("child failed 1", output);
+        }
+
+        [Fact]
+        public void ItemsStackUpToTheirMaximum()
+        {
+            string output = Run("fire test", @"Console.WriteLine(""items "" + p.AddItem(1) + "" "" + p.AddItem(1) + "" "" + p.AddItem(1));");
+            Assert.Contains("items Success Addition Max", output);
+        }
+
+        [Fact]
+        public void SkillsCastChainCoolDownReloadAndNpcPoolPicks()
+        {
+            string output = Run("fire test\nfire reload\nfire test", @"
+        if (step == 0)
+        {
+            var light = new ScriptEvent.CommitInputArgs { InputState = (int)InputControl.InputState.LightAttack, IsDown = true };
+            var frame = new GameWorldEvent.FrameActivateArgs();
+            p.SetNextSkill(light);
+            int first = p.GetNextSkill(frame);
+            Console.WriteLine(""cast "" + first + "" "" + p.CastSkill(first) + "" ready "" + p.CheckSkillCD(first));
+            p.SetNextSkill(light);
+            Console.WriteLine(""next "" + p.GetNextSkill(frame));
+            for (int t = 1; t <= 10; t++) { frame.TimeMilliseconds = t * 40; p.CheckSkillCD(frame); }
+            Console.WriteLine(""cooled "" + p.CheckSkillCD(first));
+            Npc n = sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0);
+            int pool = -1, queue = 0, group = 0, slot = -1, delay = 0; uint count = 0;
+            Console.WriteLine(""pool "" + n.GetPoolSkill(0, ref pool, ref queue, ref group, ref count, ref slot, ref delay) + "" "" + n.GetSkillID() + "" "" + delay);
+        }
+        else Console.WriteLine(""tables "" + (TableList.GetSkillState(1) != null) + (TableList.GetInteractiveAnimation(1) != null));");
+            Assert.Contains("cast 1 True ready False", output);
+            Assert.Contains("next 2", output);
+            Assert.Contains("cooled True", output);
+            Assert.Contains("pool True 1 500", output);
+            Assert.Contains("Skill Reload Complete", output);
+            Assert.DoesNotContain("Failed", output);
+            Assert.Contains("tables TrueTrue", output);
+        }
+
+        [Fact]
+        public void ForceRelationIsReadFromTheCsvRowOfTheAsker()
+        {
+            string output = Run("fire test", @"
+        Npc n = sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0);
+        Console.WriteLine(""force "" + n.GetForceRelations(1) + "" "" + p.GetForceRelations(n.ID));");
+            Assert.Contains("force D2 D1", output);
+        }
+
+        [Fact]
+        public void AnchorsComeFromTheModelFileAndTheScene()
+        {
+            string output = Run("fire test", @"
+        sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0);
+        GameWorld.Instance.AnchorSetProperty(7u, ""position"", new Mathematics.Vector3(150, 0, 150));
+        var objs = sm.QueryObjectAnchorPoint(p.Position, 1000, ObjectAnchorType.All);
+        Console.WriteLine(""anchors "" + string.Join("","", sm.QuerySceneAnchorPoint(p.Position, 1000, 0, SceneAnchorType.All)) + "" "" + objs.Count + "" "" + objs[0].Position + "" "" + objs[0].GetPropertyTable().GetString(""_bonename"")
+            + "" foot "" + sm.QueryObjectAnchorPoint(p.Position, 1000, ObjectAnchorType.Foot).Count);");
+            Assert.Contains("anchors 7 1 (200, 170, 200) b_M_head_v1_JNT foot 0", output);
+        }
+
+        [Fact]
+        public void SoundsAndEffectsReachTheEngine()
+        {
+            string output = Run("fire test", @"
+        Npc n = sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0);
+        n.Play3DSound(0);
+        n.SetBeTarget(true);
+        n.SetBeTarget(false);");
+            Assert.Contains(@"filename=data\sound\Test\warning.wav", output);
+            Assert.Contains("[Engine] CreateEffect {objectID=", output);
+            Assert.Contains("[Engine] DestroyEffect", output);
+        }
+
+        [Fact]
+        public void PluginALogsSceneIdAndNpcCountWhenSceneDataIsLoaded()
+        {
+            string output = Run("scene 7\nframes 2 100\nfire test", @"
+        sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0);
+        sm.SceneName = ""testMap"";
+        sm.LoadSceneData(7);");
+            Assert.Contains("PluginA Get Scene ID:7", output);
+            Assert.Contains("villager.json", output);
+            Assert.Contains("PluginA Count NPC:", output);
+        }
+    }
+}
