@@ -1,5 +1,5 @@
 // 示例：逐项调用 GameDesignerToolsHelper 的功能。
-// 数据库连接串取自环境变量 GDTH_MYSQL；svn 取自 PATH 中的 svn；对话框由计时器自动点“确定”(需X显示，如 xvfb-run)。
+// 数据库连接串取自环境变量 GDTH_MYSQL(及可选的 GDTH_SQLSERVER)；svn 取自 PATH 中的 svn；对话框由计时器自动点“确定”(需X显示，如 xvfb-run)。
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,7 +39,17 @@ static class Program
             Console.WriteLine($"database: {db.GetDatabaseName()} saved {db.SaveTable(table, "select * from [item]")}, rows {db.GetDataTable("select * from [item]").Rows.Count}, table {db.GetTableName("select * from [item] where id = 1")}");
             db.Uninit();
         }
-        Console.WriteLine("sqlserver->mysql: needs a SQL Server, not run here");
+        //SQL Server -> MySQL 转储：源连接串取自 GDTH_SQLSERVER，目标库 gdth_copy
+        string sqlServer = Environment.GetEnvironmentVariable("GDTH_SQLSERVER");
+        if (string.IsNullOrEmpty(sqlServer) || string.IsNullOrEmpty(conn)) Console.WriteLine("sqlserver->mysql: GDTH_SQLSERVER not set, skipped");
+        else
+        {
+            var copy = new SqlServerToMySqlDatabase();
+            copy.SetSourceDatabase(sqlServer);
+            copy.SetDesDatabase(conn.TrimEnd(';') + ";Database=gdth_copy;");
+            copy.Transition();
+            Console.WriteLine("sqlserver->mysql: done");
+        }
 
         var strings = new DFATable().GetStringData("local a = '中文' -- '注释'\nlocal b = [[长]] .. \"abc\"");
         Console.WriteLine("lua strings: " + string.Join(" ", strings.Select(p => p.Key + ":" + p.Value)));

@@ -368,6 +368,12 @@ namespace GameEvent
             App.TriggerEvent("S2UI_RefreshSceneLoadingProgress", param, false);
         }
 
+        //-- 任务面板的打开、更新（日常任务刷新）和关闭
+        public static void S2UI_QuestPanel(object sender, EventArgs args)
+        {
+            App.TriggerEvent("S2UI_" + ((ScriptEvent.ScriptEventArgs)args).Name + "QuestPanel");
+        }
+
         //客户端更新玩家名称和自定义怪物血条
         public static void S2UI_UpdateRemotePlayerNameplates(Table nameplatesTab)
         {
@@ -380,6 +386,9 @@ namespace GameEvent
         /// </summary>
         public static void Initialize()
         {
+            ScriptEvent.OpenQuestPanel += S2UI_QuestPanel;
+            ScriptEvent.UpdateQuestPanel += S2UI_QuestPanel;
+            ScriptEvent.CloseQuestPanel += S2UI_QuestPanel;
         }
 
         /// <summary>
@@ -387,6 +396,9 @@ namespace GameEvent
         /// </summary>
         public static void Uninitialize()
         {
+            ScriptEvent.OpenQuestPanel -= S2UI_QuestPanel;
+            ScriptEvent.UpdateQuestPanel -= S2UI_QuestPanel;
+            ScriptEvent.CloseQuestPanel -= S2UI_QuestPanel;
         }
 
         /// <summary>

@@ -59,6 +59,7 @@ namespace Script
         {
             try
             {
+                m_lstScript.ForEach(UnloadScript);
                 m_lstScript.Clear();
             }
             catch (System.Exception)

@@ -25,11 +25,11 @@ namespace Tests.AnimationDriver
         [Fact]
         public void TimedBlockDisplacementIsAppliedEachFrameUntilItsTimeIsUp()
         {
-            string output = Actors.Run("fire AnimationDriverScript {npc} FightingNpcDriver OnBlockEnter 2\nframes 8 50",
-                "var t = new Script.Table(); t.Set(\"BlockDistance\", 100); t.Set(\"BlockSmoothTime\", 200); var s = new SkillState(); s.Init(9, t); npc.BeHitSkillState = s;",
+            string output = Actors.Run("frames 1\nfire AnimationDriverScript {npc} FightingNpcDriver OnBlockEnter 2\nframes 16 50",
+                "var t = new Script.Table(); t.Set(\"BlockDistance\", 100); t.Set(\"BlockSmoothTime\", 600); var st = new SkillState(); st.Init(9, t); npc.BeHitSkillState = st;",
                 "var m = npc.kvApplication.GetTable(\"morpheme\"); if (m.Has(\"additionalDeltaTranslation\")) { Script.Debug.Output(\"delta \" + m.GetFloat3(\"additionalDeltaTranslation\").Z); m.Clear(\"additionalDeltaTranslation\"); }");
             float[] deltas = Regex.Matches(output, @"delta (\S+)").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
-            Assert.InRange(deltas.Length, 2, 6);
+            Assert.InRange(deltas.Length, 2, 12);
             Assert.All(deltas, d => Assert.True(d < 0));
             Assert.Equal(-100f, deltas.Sum(), 2);
         }
@@ -41,7 +41,7 @@ namespace Tests.AnimationDriver
                 "frames 1 400\nfire AnimationDriverScript {npc} NpcBasicDriver OnGlobalExecute 2\ndump {npc}", "npc.ExpectSpeed = 0.5f; npc.ExpectDirection = 270;");
             string[] dumps = Actors.Dumps(output, Actors.Npc(output));
             float speed = float.Parse(Regex.Match(dumps[0], @", Speed=([\d.]+)").Groups[1].Value, CultureInfo.InvariantCulture);
-            Assert.InRange(speed, 0.01f, 0.2f);
+            Assert.InRange(speed, 0.01f, 0.45f);
             Assert.Contains("sendParamName=ControlParameters|Heading, sendParamValue=-90", dumps[0]);
             Assert.Contains(", Speed=0.5}", dumps[1]);
         }

@@ -15,6 +15,10 @@ using Xunit;
 
 namespace Tests.GameDesignerToolsHelper
 {
+    //模态对话框会禁用其它窗体，故窗体测试不与其它测试并行
+    [CollectionDefinition("WinForms", DisableParallelization = true)]
+    public class WinFormsCollection { }
+
     //需要X显示(xvfb-run)；窗体直接构造并操作其控件，不等待模态
     [Collection("WinForms")]
     public class FormTests

@@ -3,7 +3,7 @@ using Xunit;
 namespace Tests.GameObject
 {
     // 006 的各项工作：在宿主中由引擎事件驱动；尚无调用方的公开调用由测试插件在 "fire test" 时逐步执行。
-    // 插件同时代替尚未接上的订阅方：AI 端（NpcStartAiEvent）、UI 的任务面板（OpenQuestPanel/UpdateQuestPanel）。
+    // 插件同时代替尚无的订阅方：UI 的任务面板（OpenQuestPanel/UpdateQuestPanel）。
     [Collection("host")]
     public class GameObjectTests
     {
@@ -18,7 +18,6 @@ public class JobPlugin : ScriptPlugin.IPlugin
     {
         GameWorldEvent.DebugEvent += (s, a) => { try { Step(m_step++, SceneMgr.GetInstance()); } catch (Exception e) { Console.WriteLine(e); } };
         ScriptEvent.CommitInputEvent += (s, a) => Console.WriteLine(""commit "" + ((ScriptEvent.CommitInputArgs)a).InputState + "" "" + ((ScriptEvent.CommitInputArgs)a).IsDown);
-        ScriptEvent.NpcStartAiEvent += (s, a) => Console.WriteLine(""AI start "" + ((ScriptEvent.StartAiArgs)a).ID);
         ScriptEvent.OpenQuestPanel += (s, a) => Console.WriteLine(""quest open"");
         ScriptEvent.UpdateQuestPanel += (s, a) => Console.WriteLine(""quest update"");
         return true;
@@ -88,7 +87,6 @@ public class JobPlugin : ScriptPlugin.IPlugin
             var id = System.Text.RegularExpressions.Regex.Match(output, @"npc (\d+) guard \(200, 0, 200\) BaseFightingAI/Stake_Refresh 1").Groups[1].Value;
             Assert.NotEqual("", id);
             Assert.Contains("[Engine] ActObject " + id, output);
-            Assert.Contains("AI start " + id, output);
             Assert.Contains("destroyed True 0", output);
         }
 

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.StateMachine
 {
     // The engine's object 1 (player, with the morpheme and stateMachine tables the add-ins write) and an NPC from template 1,
-    // made on `fire test` by a probe plug-in (subscribed when PluginMgr creates it), which prints its id for "{npc}" in the commands;
+    // made on `fire test` by a probe plug-in (subscribed when PluginMgr creates it), which prints its id (read before the rest is sent) for "{npc}" in the commands;
     // "once" runs after it is made, "each" every frame before the add-ins.
     static class Actors
     {
@@ -27,14 +27,13 @@ namespace Tests.StateMachine
             {
                 using (Process p = Host.Start())
                 {
-                    p.StandardInput.WriteLine("spawn 1 " + PlayerJson + "\nfire PlayerCreated\nfire test");
+                    p.StandardInput.WriteLine("spawn 1 " + PlayerJson + "\nfire PlayerCreated\nfire test\nready");
                     p.StandardInput.Flush();
                     StringBuilder output = new StringBuilder();
                     string line;
-                    while ((line = p.StandardOutput.ReadLine()) != null && !line.Contains("actor npc "))
+                    while ((line = p.StandardOutput.ReadLine()) != null && !line.Contains("unknown command: ready"))
                         output.AppendLine(line);
-                    output.AppendLine(line);
-                    p.StandardInput.Write(commands.Replace("{npc}", Npc(line ?? "")) + "\nquit\n");
+                    p.StandardInput.Write(commands.Replace("{npc}", Npc(output.ToString())) + "\nquit\n");
                     p.StandardInput.Close();
                     output.Append(p.StandardOutput.ReadToEnd());
                     p.WaitForExit();
