@@ -24,9 +24,9 @@ namespace Tests
             {
                 p.StandardInput.Write(commands + "\nquit\n");
                 p.StandardInput.Close();
-                string output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return output;
+                var output = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(120000)) p.Kill();
+                return output.Result;
             }
         }
 

@@ -159,10 +159,48 @@ public static unsafe class Module1
         return pos + new Mathematics.Vector3((float)Math.Sin(r), 0, (float)Math.Cos(r)) * length;
     }
     public static long AddObstacle(List<int> bound, bool enable, float x, float y, float z) { Log(string.Format("AddObstacle {0} ({1},{2},{3}) [{4}]", ++s_nextHandle, x, y, z, string.Join(",", bound))); return s_nextHandle; }
-    public static ObstCheckResult ObstCheck(float height, float length) { return null; }
-    public static Mathematics.Vector3 JumpCheck(int type, ref bool succeed) { succeed = false; return new Mathematics.Vector3(); }
-    public static Mathematics.Vector3 ClimbCheck(ref bool succeed) { succeed = false; return new Mathematics.Vector3(); }
-    public static Mathematics.Vector3 EaveCheck(ref bool succeed) { succeed = false; return new Mathematics.Vector3(); }
+    public static ObstCheckResult ObstCheck(float height, float length) { return Obstacle(height, length); }
+    public static Mathematics.Vector3 JumpCheck(int type, ref bool succeed) { return Top(ObstacleAhead(600), ref succeed); }
+    public static Mathematics.Vector3 ClimbCheck(ref bool succeed) { return Top(ObstacleAhead(300), ref succeed); }
+    public static Mathematics.Vector3 EaveCheck(ref bool succeed) { return Top(ObstacleAhead(300), ref succeed); }
+
+    // 障碍：对象表中 obstacle = { min, max } 的立方体（spawn 一个这样的对象即可）；从本地玩家（对象 1）沿其朝向水平查询
+    static ObstCheckResult ObstacleAhead(float length) { return Obstacle(ObjectPosition(1).Y + 1, length); }
+    static Mathematics.Vector3 Top(ObstCheckResult hit, ref bool succeed)
+    {
+        succeed = hit != null;
+        return succeed ? new Mathematics.Vector3(hit.hitPos.X, hit.height, hit.hitPos.Z) : new Mathematics.Vector3();
+    }
+    static ObstCheckResult Obstacle(float y, float length)
+    {
+        Table player;
+        if (!Objects.TryGetValue(1, out player)) return null;
+        Mathematics.Vector3 p = ObjectPosition(1);
+        p.Y = y;
+        double r = player.GetTable("application").GetTable("transform").GetFloat("direction") * Math.PI / 180;
+        float[] o = { p.X, p.Z }, d = { (float)Math.Sin(r), (float)Math.Cos(r) };
+        ObstCheckResult best = null;
+        foreach (Table obj in Objects.Values)
+        {
+            Table box = obj.GetTable("obstacle");
+            if (box == null) continue;
+            Mathematics.Vector3 min = box.GetFloat3("min"), max = box.GetFloat3("max");
+            float[] lo = { min.X, min.Z }, hi = { max.X, max.Z };
+            float t0 = 0, t1 = length;
+            int axis = -1;
+            for (int a = 0; a < 2 && y >= min.Y && y <= max.Y; a++)
+            {
+                if (d[a] == 0) { if (o[a] < lo[a] || o[a] > hi[a]) t0 = float.MaxValue; continue; }
+                float ta = ((d[a] > 0 ? lo[a] : hi[a]) - o[a]) / d[a], tb = ((d[a] > 0 ? hi[a] : lo[a]) - o[a]) / d[a];
+                if (ta > t0) { t0 = ta; axis = a; }
+                t1 = Math.Min(t1, tb);
+            }
+            if (axis < 0 || t0 > t1 || (best != null && best.dist <= t0)) continue;
+            Mathematics.Vector3 n = axis == 0 ? new Mathematics.Vector3(-Math.Sign(d[0]), 0, 0) : new Mathematics.Vector3(0, 0, -Math.Sign(d[1]));
+            best = new ObstCheckResult { dist = t0, height = max.Y, hitPos = new Mathematics.Vector3(o[0] + d[0] * t0, y, o[1] + d[1] * t0), normal = n, faceType = ObstacleFaceType.OFT_NOFLAT, type = ObstacleType.OT_Entity };
+        }
+        return best;
+    }
 
     // 场景锚点：都是静态锚点（类型位 1），不分标签
     public static bool AnchorGetPropertyFloat3(uint id, sbyte* key, out Mathematics.Vector3 value)

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Tests.StateMachine;
@@ -20,6 +21,18 @@ namespace Tests.AnimationDriver
             Assert.Contains("sendParamName=ControlParameters|BlockButtonDown, sendParamValue=1", Actors.Dumps(output, Actors.Npc(output))[0]);
             Assert.Contains("SetDefenceState-----------:DS_Block", output);
             Assert.Contains("broadcastMessageName=Forward, broadcastMessageType=1, sendParamName=ControlParameters|Speed, sendParamValue=1", player[1]);
+        }
+
+        [Fact]
+        public void ForwardIntoAWallClimbsOverIt()
+        {
+            string wall = Path.Combine(Path.GetTempPath(), "wall.json");
+            File.WriteAllText(wall, "{ \"obstacle\": { \"min\": [-100, 0, 100], \"max\": [100, 200, 150] } }");
+            string output = Actors.Run("spawn 50 " + wall + "\nfire AnimationDriverScript 1 XieYunLiuDriver OnForwardExecute 1\ndump 1\nfire AnimationDriverScript 1 XieYunLiuDriver OnClimbExecute 1\ndump 1");
+            string[] player = Actors.Dumps(output, "1");
+            Assert.Contains("sendParamName=ControlParameters|ClimbHeight, sendParamValue=200", player[0]);
+            Assert.Contains("broadcastMessageName=Through", player[0]);
+            Assert.Contains("broadcastMessageName=ClimbToHighEave", player[1]);
         }
 
         [Fact]
