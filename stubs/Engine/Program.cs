@@ -4,7 +4,7 @@
 //   fire Event a1 a2 ...   engine event; arguments: true/false, integers, decimals, x,y,z vectors, else strings
 //   ui Event k=v ...       UI event with table fields, sent to the handlers the scripts registered
 //   spawn id file.json     engine object with this id, its table loaded from the JSON file
-//   scene id | output type scene id the engine reports | engine output filter (0 none, 1 all, else that type)
+//   scene id | output type scene id the engine reports (SceneReady sets it too) | engine output filter (0 none, 1 all, else that type)
 //   dump id                print an engine object's table
 //   quit                   Core.Uninitialize
 using System;
@@ -66,6 +66,7 @@ class Program
                     Thread.Sleep(100);
                     break;
                 case "fire":
+                    if (w[1] == "SceneReady") Module1.SceneID = uint.Parse(w[3]); // 引擎已载入该场景
                     Call("FireEvent", w[1], w.Skip(2).Select(Arg).ToArray());
                     break;
                 case "ui":
