@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace Tests
@@ -21,13 +23,35 @@ namespace Tests
         public static string Run(string commands)
         {
             using (Process p = Start())
+                return Finish(p, commands);
+        }
+
+        static string Finish(Process p, string commands)
+        {
+            p.StandardInput.Write(commands + "\nquit\n");
+            p.StandardInput.Close();
+            var output = p.StandardOutput.ReadToEndAsync();
+            if (!p.WaitForExit(120000)) p.Kill();
+            return output.Result;
+        }
+
+        // Runs the host, changes an add-in DLL in Script/ while it runs (rewritten in place, one byte longer), then sends the commands.
+        public static string RunReplacingAddin(string dllName, string commands)
+        {
+            string dll = Path.Combine(RunDir, "Script", dllName);
+            byte[] original = File.ReadAllBytes(dll);
+            try
             {
-                p.StandardInput.Write(commands + "\nquit\n");
-                p.StandardInput.Close();
-                var output = p.StandardOutput.ReadToEndAsync();
-                if (!p.WaitForExit(120000)) p.Kill();
-                return output.Result;
+                using (Process p = Start())
+                {
+                    Thread.Sleep(2000);
+                    using (var f = new FileStream(dll, FileMode.Open, FileAccess.Write))
+                        f.Write(original.Concat(new byte[1]).ToArray(), 0, original.Length + 1);
+                    Thread.Sleep(3000);
+                    return Finish(p, commands);
+                }
             }
+            finally { File.WriteAllBytes(dll, original); }
         }
 
         // Runs the host with a C# plug-in placed in Script/Plugins for the run.

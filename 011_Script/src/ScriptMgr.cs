@@ -192,7 +192,7 @@ namespace Script
         }
         private void M_Watcher_Changed(object sender, FileSystemEventArgs e)
         {
-            ReloadScript(e.FullPath);
+            lock (m_lstScript) ReloadScript(e.FullPath); // 一次拷贝会有多个改动通知，逐个处理
         }
         private string GetMD5FromFile(string strPath)
         {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace Tests.Core
@@ -69,26 +68,8 @@ public class CountPlugin : ScriptPlugin.IPlugin
         [Fact]
         public void ReplacedAddinDllIsReloaded()
         {
-            string dll = Path.Combine(Host.RunDir, "Script", "SelfVerifying.dll");
-            byte[] original = File.ReadAllBytes(dll);
-            using (var p = Host.Start())
-            {
-                try
-                {
-                    Assert.Equal("[Script Debug Info]: Self Checking Script Initialize.", p.StandardOutput.ReadLine());
-                    Thread.Sleep(1000);
-                    using (var f = new FileStream(dll, FileMode.Open, FileAccess.Write)) // 同一文件内改写，内容改变
-                    {
-                        f.Write(original, 0, original.Length);
-                        f.WriteByte(0);
-                    }
-                    Thread.Sleep(3000);
-                }
-                finally { File.WriteAllBytes(dll, original); }
-                p.StandardInput.Write("quit\n");
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.Contains("Self Checking Script Initialize.", output);
-            }
+            string output = Host.RunReplacingAddin("SelfVerifying.dll", "");
+            Assert.Equal(2, Regex.Matches(output, "Self Checking Script Initialize").Count);
         }
     }
 }

@@ -1,7 +1,5 @@
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace Tests.GameLogic
@@ -110,23 +108,9 @@ namespace Tests.GameLogic
         [Fact]
         public void ReloadedAddinStopsItsHandlersBeforeStartingAgain()
         {
-            string dll = Path.Combine(Host.RunDir, "Script", "GameLogic.dll");
-            byte[] original = File.ReadAllBytes(dll);
-            using (var p = Host.Start())
-            {
-                try
-                {
-                    Thread.Sleep(2000);
-                    File.WriteAllBytes(dll, original.Concat(new byte[1]).ToArray());
-                    Thread.Sleep(2000);
-                }
-                finally { File.WriteAllBytes(dll, original); }
-                Thread.Sleep(2000);
-                p.StandardInput.Write("ui UI2S_ReturnToStartGame\nquit\n");
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.Contains("Game Logic End..........................\n[Script Debug Info]: Game Logic Begin", output.Replace("\r", ""));
-                Assert.Single(Regex.Matches(output, "ReturnToStartGame\n").Cast<Match>());
-            }
+            string output = Host.RunReplacingAddin("GameLogic.dll", "ui UI2S_ReturnToStartGame");
+            Assert.Contains("Game Logic End..........................\n[Script Debug Info]: Game Logic Begin", output.Replace("\r", ""));
+            Assert.Single(Regex.Matches(output, "ReturnToStartGame\n").Cast<Match>());
         }
     }
 }
