@@ -162,19 +162,19 @@ namespace AnimationDriver
         }
 
         //屋檐/柱子点: X 高度差(EaveHight), Y 水平距离(EaveThrough)
-        public static Vector2 GetLowEavePoint(Vector3 eavePoint, Vector3 position)
-        {
-            return new Vector2(eavePoint.Y - position.Y, Distance2D(position, eavePoint));
-        }
-
         public static Vector2 GetHighEavePoint(Vector3 eavePoint, Vector3 position)
         {
             return new Vector2(eavePoint.Y - position.Y, Distance2D(position, eavePoint));
         }
 
+        public static Vector2 GetLowEavePoint(Vector3 eavePoint, Vector3 position)
+        {
+            return GetHighEavePoint(eavePoint, position);
+        }
+
         public static Vector2 GetPillarPoint(Vector3 pillarPoint, Vector3 position)
         {
-            return new Vector2(pillarPoint.Y - position.Y, Distance2D(position, pillarPoint));
+            return GetHighEavePoint(pillarPoint, position);
         }
 
         static float Distance2D(Vector3 a, Vector3 b)

@@ -3,7 +3,6 @@ using Xunit;
 namespace Tests.GameObject
 {
     // 006 的各项工作：在宿主中由引擎事件驱动；尚无调用方的公开调用由测试插件在 "fire test" 时逐步执行。
-    // 插件同时代替尚无的订阅方：UI 的任务面板（OpenQuestPanel/UpdateQuestPanel）。
     [Collection("host")]
     public class GameObjectTests
     {
@@ -18,8 +17,6 @@ public class JobPlugin : ScriptPlugin.IPlugin
     {
         GameWorldEvent.DebugEvent += (s, a) => { try { Step(m_step++, SceneMgr.GetInstance()); } catch (Exception e) { Console.WriteLine(e); } };
         ScriptEvent.CommitInputEvent += (s, a) => Console.WriteLine(""commit "" + ((ScriptEvent.CommitInputArgs)a).InputState + "" "" + ((ScriptEvent.CommitInputArgs)a).IsDown);
-        ScriptEvent.OpenQuestPanel += (s, a) => Console.WriteLine(""quest open"");
-        ScriptEvent.UpdateQuestPanel += (s, a) => Console.WriteLine(""quest update"");
         return true;
     }
     public bool Unload() { return true; }
@@ -105,7 +102,7 @@ public class JobPlugin : ScriptPlugin.IPlugin
             Console.WriteLine(""complete "" + m.complete);
         }
         else Console.WriteLine(""child failed "" + p.GetMissionTable()[1].GetChild(0, 0).GetInteger(""fail""));");
-            Assert.Contains("quest open", output);
+            Assert.Contains("[UI] S2UI_OpenQuestPanel", output);
             Assert.Contains("mission Success Already", output);
             Assert.Contains("kills 1 False", output);
             Assert.Contains("complete True", output);
