@@ -55,7 +55,7 @@ public static unsafe class Module1
         obj.Set("template", (long)templateID);
         return obj.GetReferencePtr();
     }
-    public static void DestroyObject(void* p) { ulong id = NormalizeID(p); Objects.Remove(id); Log("DestroyObject " + id); }
+    public static void DestroyObject(void* p) { ulong id = NormalizeID(p); if (Tab(p).Has("csid")) Objects.Remove(id); Log("DestroyObject " + id); }
     public static void ActObject(void* obj, void* application) { Log("ActObject " + NormalizeID(obj)); }
     public static void DepriveObject(void* p) { Log("DepriveObject " + NormalizeID(p)); }
     public static void* GetGameObject(ulong id) { Table t; return Objects.TryGetValue(id, out t) ? t.GetReferencePtr() : null; }

@@ -51,7 +51,8 @@ class Program
         TextReader input = args.Length > 0 ? File.OpenText(args[0]) : Console.In;
         string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
         s_core = Assembly.LoadFrom(Path.Combine(dir, "Script.dll")).CreateInstance("Script.Core");
-        Console.WriteLine("[Engine] Initialize " + Call("Initialize", Module1.Spawn(0, new Table("G.json"))) /* _G，可 dump 0 */);
+        // 全局表 _G 取自 run/G.json，作为对象 0（dump 0 可查看）
+        Console.WriteLine("[Engine] Initialize " + Call("Initialize", Module1.Spawn(0, new Table("G.json"))));
         uint tick = 0;
         string line;
         while ((line = input.ReadLine()) != null)
