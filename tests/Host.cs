@@ -1,8 +1,10 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace Tests
@@ -35,18 +37,22 @@ namespace Tests
             return output.Result;
         }
 
-        // Runs the host, changes an add-in DLL in Script/ while it runs (rewritten in place, one byte longer), then sends the commands.
-        public static string RunReplacingAddin(string dllName, string commands)
+        // Runs the host, copies a different build of an add-in (compiled from the source, as the add-in's DLL name) over its DLL in Script/ while it runs, then sends the commands.
+        public static string RunReplacingAddin(string dllName, string source, string commands)
         {
             string dll = Path.Combine(RunDir, "Script", dllName);
+            string build = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), dllName);
+            Directory.CreateDirectory(Path.GetDirectoryName(build));
+            var options = new CompilerParameters(new[] { "Engine.exe", "ScriptCommon.dll", "GameWorldEvent.dll" }.Select(f => Path.Combine(RunDir, "Script", f)).ToArray(), build);
+            CompilerResults result = new CSharpCodeProvider().CompileAssemblyFromSource(options, source);
+            Assert.False(result.Errors.HasErrors, string.Join("\n", result.Errors.Cast<CompilerError>()));
             byte[] original = File.ReadAllBytes(dll);
             try
             {
                 using (Process p = Start())
                 {
                     Thread.Sleep(2000);
-                    using (var f = new FileStream(dll, FileMode.Open, FileAccess.Write))
-                        f.Write(original.Concat(new byte[1]).ToArray(), 0, original.Length + 1);
+                    File.Copy(build, dll, true);
                     Thread.Sleep(3000);
                     return Finish(p, commands);
                 }

@@ -72,7 +72,8 @@ namespace Script
         {
             for (int i = 0; i < m_lstScript.Count; ++i)
             {
-                m_lstScript[i].Addin.Activate();
+                if (m_lstScript[i].Addin != null)
+                    m_lstScript[i].Addin.Activate();
             }
             return true;
         }
@@ -105,7 +106,8 @@ namespace Script
             unit.MD5 = strMD5 ?? GetMD5FromFile(strPath);
             try
             {
-                unit.Ass = System.Reflection.Assembly.LoadFrom(strPath);
+                // 从文件字节载入，重载时得到新程序集且文件可被替换；GameWorldEvent 由 Script 自身引用，只载入一份
+                unit.Ass = unit.Name == "GameWorldEvent.dll" ? System.Reflection.Assembly.LoadFrom(strPath) : System.Reflection.Assembly.Load(File.ReadAllBytes(strPath));
                 unit.T = unit.Ass.GetType(strClassName);
                 unit.Addin = (IAddin)Activator.CreateInstance(unit.T, null);
                 unit.Addin.Initialize(_G);
@@ -113,6 +115,7 @@ namespace Script
             catch (Exception ex)
             {
                 string strLog = "Failed to Load Script " + strPath + " Error Message " + ex.Message;
+                Debug.Error(strLog);
                 return;
             }
             string strSucLog = "Load Script " + strPath + " Succeed.";

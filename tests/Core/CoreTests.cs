@@ -57,19 +57,58 @@ public class FramePlugin : ScriptPlugin.IPlugin
 public class CountPlugin : ScriptPlugin.IPlugin
 {
     int m_frames;
-    public bool Load() { Script.Debug.Output(""loaded""); return true; }
+    public bool Load() { Script.Debug.Output(""plugin loaded "" + typeof(GameLogic.Main).FullName); return true; }
     public bool Unload() { Script.Debug.Output(""unloaded after "" + m_frames); return true; }
     public void Update() { m_frames++; }
 }", "frames 5");
-            Assert.Contains("loaded", output);
+            Assert.Contains("plugin loaded GameLogic.Main", output);
             Assert.Matches(@"unloaded after [1-5]\b", output);
         }
 
         [Fact]
-        public void ReplacedAddinDllIsReloaded()
+        public void AddinThatFailsToLoadIsLoggedAndPluginsStillRunEachFrame()
         {
-            string output = Host.RunReplacingAddin("SelfVerifying.dll", "");
-            Assert.Equal(2, Regex.Matches(output, "Self Checking Script Initialize").Count);
+            string dll = Path.Combine(Host.RunDir, "Script", "AnimationDriver.dll");
+            File.Move(dll, dll + ".away");
+            string output;
+            try
+            {
+                output = Host.RunWithPlugin(@"
+public class CountPlugin : ScriptPlugin.IPlugin
+{
+    int m_frames;
+    public bool Load() { return true; }
+    public bool Unload() { Script.Debug.Output(""unloaded after "" + m_frames); return true; }
+    public void Update() { m_frames++; }
+}", "frames 5");
+            }
+            finally { File.Move(dll + ".away", dll); }
+            Assert.Contains(@"[Script Error]: Failed to Load Script Script\AnimationDriver.dll", output);
+            Assert.Contains("Game Logic Begin", output);
+            Assert.Matches(@"unloaded after [1-5]\b", output);
+        }
+
+        [Fact]
+        public void ReplacedAddinRunsItsNewBuild()
+        {
+            string output = Host.RunReplacingAddin("GameLogic.dll", @"
+namespace GameLogic
+{
+    public class Main : Script.IAddin
+    {
+        void OnScene(object s, System.EventArgs a) { Script.Debug.Output(""new build scene "" + ((GameEvent.GameWorldEvent.SceneLoadedArgs)a).SceneID); }
+        public bool Initialize(Script.Table G) { GameEvent.GameWorldEvent.SceneLoadedEvent += OnScene; Script.Debug.Output(""new build begin""); return true; }
+        public bool Uninitialize() { GameEvent.GameWorldEvent.SceneLoadedEvent -= OnScene; Script.Debug.Output(""new build end""); return true; }
+        public void Activate() { }
+    }
+}", "fire SceneReady false 7\nui UI2S_ReturnToStartGame").Replace("\r", "");
+            Assert.Contains("Game Logic End..........................\n[Script Debug Info]: new build begin", output);
+            Assert.Single(Regex.Matches(output, "Game Logic End").Cast<Match>());
+            Assert.Single(Regex.Matches(output, "new build begin").Cast<Match>());
+            Assert.Single(Regex.Matches(output, "new build scene 7\n").Cast<Match>());
+            Assert.DoesNotContain("S2UI_OnSceneLoaded", output);
+            Assert.Contains("[Engine] no UI handler for UI2S_ReturnToStartGame", output);
+            Assert.Contains("new build end\n[Engine] Uninitialize True", output);
         }
     }
 }

@@ -104,13 +104,5 @@ namespace Tests.GameLogic
             Assert.Contains("gm True True 1 True True", output);
             Assert.Contains("加载AI [BaseAI/NpcAI] 失败！！", output);
         }
-
-        [Fact]
-        public void ReloadedAddinStopsItsHandlersBeforeStartingAgain()
-        {
-            string output = Host.RunReplacingAddin("GameLogic.dll", "ui UI2S_ReturnToStartGame");
-            Assert.Contains("Game Logic End..........................\n[Script Debug Info]: Game Logic Begin", output.Replace("\r", ""));
-            Assert.Single(Regex.Matches(output, "ReturnToStartGame\n").Cast<Match>());
-        }
     }
 }
