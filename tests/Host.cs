@@ -34,7 +34,7 @@ namespace Tests
             p.StandardInput.Close();
             var output = p.StandardOutput.ReadToEndAsync();
             if (!p.WaitForExit(120000)) p.Kill();
-            return output.Result;
+            return output.Result + "exit code " + p.ExitCode;
         }
 
         // Runs the host, copies a different build of an add-in (compiled from the source, as the add-in's DLL name) over its DLL in Script/ while it runs, then sends the commands.

@@ -139,6 +139,7 @@ namespace behaviac
 				agentLoad.agent = new ONLYAI(ai);
 				if (!agentLoad.agent.btload(name))
 				{
+					(agentLoad.agent as ONLYAI).Dispose(); // 载入失败，释放已订阅事件的代理
 					return false;
 				}
 
@@ -175,6 +176,7 @@ namespace behaviac
 				agentLoad.agent = new PLAYER(player);
 				if (!agentLoad.agent.btload(name))
 				{
+					(agentLoad.agent as PLAYER).Dispose(); // 载入失败，释放已订阅事件的代理
 					return false;
 				}
 
@@ -211,6 +213,7 @@ namespace behaviac
 				agentLoad.agent = new SCENE();
 				if (!agentLoad.agent.btload(name))
 				{
+					(agentLoad.agent as SCENE).Dispose(); // 载入失败，释放已订阅事件的代理
 					return false;
 				}
 
@@ -247,6 +250,7 @@ namespace behaviac
 				agentLoad.agent = new NPC(npc);
 				if (!agentLoad.agent.btload(name))
 				{
+					(agentLoad.agent as NPC).Dispose(); // 载入失败，释放已订阅事件的代理
 					return false;
 				}
 

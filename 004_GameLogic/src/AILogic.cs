@@ -50,7 +50,8 @@ namespace GameLogic
         void OnNpcStartAi(object sender, EventArgs args)
         {
             Npc tNpc = SceneMgr.GetInstance().GetNpc(((ScriptEvent.StartAiArgs)args).ID);
-            BehaviacRuntime.Instance.StartBehavior(tNpc, tNpc.AI);
+            if (tNpc != null)
+                BehaviacRuntime.Instance.StartBehavior(tNpc, tNpc.AI);
         }
 
         void OnOnlyAIStartAi(object sender, EventArgs args)
@@ -64,7 +65,8 @@ namespace GameLogic
         {
             ulong tID = ((ScriptEvent.NpcDestroyArgs)args).ID;
             Npc tNpc = SceneMgr.GetInstance().GetNpc(tID);
-            BehaviacRuntime.Instance.KillBehavior(tNpc, tNpc.AI);
+            if (tNpc != null)
+                BehaviacRuntime.Instance.KillBehavior(tNpc, tNpc.AI);
             SceneMgr.GetInstance().DestroyNpc(tID);
         }
 	}

@@ -76,7 +76,8 @@ namespace GameLogic
             Player tPlayer = m_scene.GetPlayer();
 
             HBUIEvent.S2UI_OnPlayerCreated(tPlayer.Position.X, tPlayer.Position.Y, tPlayer.Position.Z, tPlayer.Direction);
-            behaviac.BehaviacRuntime.Instance.StartBehavior(tPlayer, tPlayer.AI);
+            if (tPlayer.AI != null)
+                behaviac.BehaviacRuntime.Instance.StartBehavior(tPlayer, tPlayer.AI);
         }
 
         void OnDestroyPlayer(object sender, EventArgs args)

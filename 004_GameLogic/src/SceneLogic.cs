@@ -119,6 +119,8 @@ namespace GameLogic
             GameWorldEvent.SceneDestroyArgs arg = (GameWorldEvent.SceneDestroyArgs)args;
             if (!arg.IsLoginScene)
             {
+                foreach (Npc tNpc in m_scene.GetAllNpc())
+                    behaviac.BehaviacRuntime.Instance.KillBehavior(tNpc, tNpc.AI); // NPC 销毁前停止其行为树
                 m_scene.Destroy();
             }
 

@@ -2899,6 +2899,8 @@ namespace GameObject
 
 	    ~Npc()
         {
+            if (GameEvent.GameWorldEvent.FrameActivateEvent == null)
+                return;
             foreach (GameWorldEvent.EventHandler d in GameEvent.GameWorldEvent.FrameActivateEvent.GetInvocationList())
             {
 

@@ -36,8 +36,8 @@ namespace Tests.Behaviac
         {
             // PlayerAI/MissionAdd says its task parameter (0) with the Nil property, then ends
             string file = Path.Combine(Host.RunDir, "bt_player.json");
-            string player = File.ReadAllText(Path.Combine(Host.RunDir, "GameWorld", "player.json")).TrimEnd();
-            File.WriteAllText(file, player.Substring(0, player.Length - 1) + ", \"AI\": { \"name\": \"PlayerAI/MissionAdd\" } }");
+            string player = File.ReadAllText(Path.Combine(Host.RunDir, "GameWorld", "player.json"));
+            File.WriteAllText(file, player.Replace("\"None\"", "\"PlayerAI/MissionAdd\""));
             try
             {
                 string output = Run("case 3: Player p = SceneMgr.GetInstance().GetPlayer(); Script.Debug.Output(\"unknown \" +" +

@@ -32,13 +32,25 @@ namespace Tests.GameLogic
         }
 
         [Fact]
-        public void SceneDestroyedDestroysNpcsExceptForLoginScene()
+        public void SceneDestroyedDestroysNpcsAndTheirTreesExceptForLoginScene()
         {
+            // the NPCs and the handlers of their trees' agents (HitEvent: the NPC agents only)
             string output = Run("fire test\nfire SceneDestroy true 3\nfire test\nfire SceneDestroy false 3\nfire test",
-                "SceneMgr.GetInstance().GetAllNpc().Count", "SceneMgr.GetInstance().CreateNpc(1, new Mathematics.Vector3(), 0);");
-            Assert.Equal(new[] { "1", "1", "0" }, Probes(output));
+                "SceneMgr.GetInstance().GetAllNpc().Count + \" \" + (GameEvent.GameWorldEvent.HitEvent == null ? 0 : GameEvent.GameWorldEvent.HitEvent.GetInvocationList().Length)",
+                "SceneMgr.GetInstance().CreateNpc(1, new Mathematics.Vector3(), 0); SceneMgr.GetInstance().CreateNpc(1, new Mathematics.Vector3(), 0);");
+            Assert.Equal(new[] { "2 2", "2 2", "0 0" }, Probes(output));
             Assert.Contains("[UI] S2UI_OnSceneDestroy {isLogicScene=1}", output);
             Assert.Contains("[UI] S2UI_OnSceneDestroy {isLogicScene=0}", output);
+            Assert.EndsWith("exit code 0", output);
+        }
+
+        [Fact]
+        public void NpcEventsForAnIdThatIsNoNpcAreSkipped()
+        {
+            string output = Run("fire test", "\"\"", "SceneMgr.GetInstance().CreateNpc(999, new Mathematics.Vector3(), 0);\n" +
+                "GameEvent.ScriptEvent.NpcDestroyEvent(null, new GameEvent.ScriptEvent.NpcDestroyArgs { ID = 4242 });");
+            Assert.Contains("Load npc template fail ! ID : 999", output);
+            Assert.DoesNotContain("NullReferenceException", output);
         }
 
         [Fact]
@@ -78,12 +90,18 @@ namespace Tests.GameLogic
         }
 
         [Fact]
-        public void PlayersCreatedAndDestroyedReachSceneMgr()
+        public void PlayersCreatedAndDestroyedReachSceneMgrAndThePlayersTree()
         {
-            string output = Run(Player + "spawn 5 GameWorld/player.json\nfire RemotePlayerCreated 5\nfire test\nfire DestroyRemotePlayer 5\nfire DestroyPlayer\nfire test",
-                "(SceneMgr.GetInstance().GetPlayer() != null) + \" \" + (SceneMgr.GetInstance().GetRemotePlayer(5) != null)");
+            // a tree that fails to load leaves no agent behind: the player's own tree casts once, and none once the player is gone
+            string output = Run(Player + "spawn 5 GameWorld/player.json\nfire RemotePlayerCreated 5\nfire test\nfire playerskill 1\nfire DestroyRemotePlayer 5\nfire DestroyPlayer\nfire test\n" +
+                "fire playerskill 2\nfire PlayerCreated\nfire playerskill 1", "(SceneMgr.GetInstance().GetPlayer() != null) + \" \" + (SceneMgr.GetInstance().GetRemotePlayer(5) != null)",
+                "Player p = SceneMgr.GetInstance().GetPlayer(); behaviac.BehaviacRuntime r = behaviac.BehaviacRuntime.Instance;\n" +
+                "Script.Debug.Output(\"unknown tree \" + r.KillBehavior(p, p.AI) + r.StartBehavior(p, \"PlayerAI/NoSuchTree\") + r.StartBehavior(p, p.AI));");
             Assert.Contains("[UI] S2UI_OnPlayerCreated {X=100, Y=0, Z=100, W=0}", output);
             Assert.Equal(new[] { "True True", "False False" }, Probes(output));
+            Assert.Contains("unknown tree TrueFalseTrue", output);
+            Assert.Equal(2, Regex.Matches(output, "-->CastSkill: 1 ").Count);
+            Assert.DoesNotContain("-->CastSkill: 2", output);
         }
 
         [Fact]
