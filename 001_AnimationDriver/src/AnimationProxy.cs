@@ -344,7 +344,7 @@ namespace AnimationDriver
             Player player = obj as Player;
             if (player != null)
             {
-                return Player.playerID;
+                return player.ID;
             }
 
             Npc npc = obj as Npc;
@@ -408,7 +408,7 @@ namespace AnimationDriver
             //判断修正器是否为空
             public bool Empty()
             {
-                if (SceneMgr.GetInstance().GetObject(ownerID) == null)
+                if ((SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID)) == null)
                 {
                     return true;
                 }
@@ -528,7 +528,7 @@ namespace AnimationDriver
             //更新平移修正器
             void UpdateTranslationModifiers(long deltaTime)
             {
-                Object obj = SceneMgr.GetInstance().GetObject(ownerID);
+                Object obj = SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID);
                 if (obj == null)
                 {
                     throw new System.Exception();
@@ -588,7 +588,7 @@ namespace AnimationDriver
             //更新旋转修正器
             void UpdateRotationModifiers(long deltaTime)
             {
-                Object obj = SceneMgr.GetInstance().GetObject(ownerID);
+                Object obj = SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID);
                 if (obj == null)
                 {
                     throw new System.Exception();
@@ -665,10 +665,7 @@ namespace AnimationDriver
         //清除位置修改器
         public static void ClearMovementModifiers(Object obj)
         {
-            if (obj is Player)
-            {
-                movementModifierDictionary.Remove(Player.playerID);
-            }
+            movementModifierDictionary.Remove(GetObjectID(obj));
         }
 
         //移除位置修改器

@@ -1786,7 +1786,7 @@ namespace AnimationDriver
                 {
                     float parryYaw = CustomFunction.GetYawFromVector(player.Position, enemy.Position);
 
-                    float directionAngle = ((int)(CustomFunction.MinimumDeltaDirection(player.Direction, parryYaw) / (float)(Math.PI / 2))) * ((float)(Math.PI / 2));
+                    float directionAngle = ((int)(CustomFunction.MinimumDeltaDirection(player.Direction, parryYaw) / 90.0f)) * 90.0f;
                     float finalDirection = parryYaw - directionAngle;
                     player.Direction = (float)(int)finalDirection;
 

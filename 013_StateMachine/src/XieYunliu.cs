@@ -22,7 +22,7 @@ namespace StateMachine
         private const String RequestSprint = "Sprint";
         private const String RequestQingGongJump = "QingGongJump";
         private const String RequestAirAltLeftAttack = "AirAltLeftAttack";
-        private const String RequestAirAltRightAttack = "RequestAirAltRightAttack";
+        private const String RequestAirAltRightAttack = "AirAltRightAttack";
         private const String RequestAirLeftAttack = "AirLeftAttack";
         private const String RequestAirRightAttack = "AirRightAttack";
         private const String RequestClimb = "Climb";

@@ -48,6 +48,44 @@ namespace Tests.AnimationDriver
         }
 
         [Fact]
+        public void RemotePlayersParryDisplacementMovesThatPlayerOnly()
+        {
+            // remote player 2 is hit with a 120 block distance once it exists; each frame the deltas the players receive move them, as the engine does
+            string output = Actors.Run("spawn 2 " + Actors.PlayerJson + "\nfire RemotePlayerCreated 2\nframes 1\nfire AnimationDriverScript 2 XieYunLiuDriver OnParryEnter 3\nframes 16 50", "",
+                "foreach (GameObject.Object o in new GameObject.Object[] { SceneMgr.GetInstance().GetPlayer(), SceneMgr.GetInstance().GetRemotePlayer(2) }) { if (o == null) continue; " +
+                "if (o.ID == 2 && o.BeHitSkillState == null) { var t = new Script.Table(); t.Set(\"BlockDistance\", 120); t.Set(\"BlockSmoothTime\", 600); var st = new SkillState(); st.Init(9, t); o.BeHitSkillState = st; } " +
+                "var m = o.kvApplication.GetTable(\"morpheme\"); if (m.Has(\"additionalDeltaTranslation\")) { o.Position = o.Position + m.GetFloat3(\"additionalDeltaTranslation\"); m.Clear(\"additionalDeltaTranslation\"); Script.Debug.Output(\"moved \" + o.ID + \" \" + o.Position.Z); } }");
+            Match[] moves = Regex.Matches(output, @"moved (\d+) (\S+)").Cast<Match>().ToArray();
+            Assert.InRange(moves.Length, 2, 12);
+            Assert.All(moves, m => Assert.Equal("2", m.Groups[1].Value));
+            Assert.Equal(-120f, float.Parse(moves.Last().Groups[2].Value, CultureInfo.InvariantCulture), 2);
+        }
+
+        [Fact]
+        public void NpcFallDriftStopsWhenTheFallEnds()
+        {
+            string output = Actors.Run("frames 1\nfire AnimationDriverScript {npc} FightingNpcDriver OnFallEnter 2\nframes 3 50\nfire AnimationDriverScript {npc} FightingNpcDriver OnFallLeave 2\nframes 1\ndump {npc}\nframes 3 50",
+                "npc.FallHorizontalSpeed = 0.2f;",
+                "var m = npc.kvApplication.GetTable(\"morpheme\"); if (m.Has(\"additionalDeltaTranslation\")) { Script.Debug.Output(\"delta \" + m.GetFloat3(\"additionalDeltaTranslation\").Z); m.Clear(\"additionalDeltaTranslation\"); }");
+            string[] parts = Regex.Split(output, @"\[Engine\] object " + Actors.Npc(output) + " ");
+            float[] falling = Regex.Matches(parts[0], @"delta (\S+)").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(3, falling.Length);
+            Assert.All(falling, d => Assert.True(d > 0));
+            Assert.DoesNotMatch(@"delta ", parts[1]);
+        }
+
+        [Fact]
+        public void ParryTurnsByQuarterTurnsTowardTheAttacker()
+        {
+            // player at the origin facing 0, attacker at (-100, 0, -10): yaw 264.29, 95.71 to the left, so one quarter turn (-90): BlockDirection 270, facing 264.29 + 90
+            string output = Actors.Run("fire InputState 7 true\nfire AnimationDriverScript 1 XieYunLiuDriver OnParryExecute 0\ndump 1",
+                "npc.Position = new Mathematics.Vector3(-100, 0, -10); SceneMgr.GetInstance().GetPlayer().BeHitAttackerID = npc.ID;");
+            string player = Actors.Dumps(output, "1")[0];
+            Assert.Contains("direction=354}", player);
+            Assert.Contains("sendParamName=ControlParameters|BlockDirection, sendParamValue=270,", player);
+        }
+
+        [Fact]
         public void NpcDriverTurnsAndSpeedsUpTowardWhatIsExpectedWithoutOvershoot()
         {
             string output = Actors.Run("frames 2 20\nfire AnimationDriverScript {npc} NpcBasicDriver OnGlobalExecute 2\nfire AnimationDriverScript {npc} NpcBasicDriver OnForwardExecute 2\ndump {npc}\n" +

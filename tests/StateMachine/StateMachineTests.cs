@@ -12,7 +12,7 @@ namespace Tests.StateMachine
     // "once" runs after it is made, "each" every frame before the add-ins.
     static class Actors
     {
-        static readonly string PlayerJson = Path.Combine(Path.GetTempPath(), "sm_player.json");
+        public static readonly string PlayerJson = Path.Combine(Path.GetTempPath(), "sm_player.json");
 
         public static string Run(string commands, string once = "", string each = "")
         {
@@ -77,8 +77,11 @@ namespace Tests.StateMachine
         public void AirFightAttackIsAltWhileBlockIsOrWasDown()
         {
             string output = Actors.Run("fire InputState 10 true\nfire InputState 7 true\nfire InputState 10 false\nfire StateMachineScript 1 XieYunLiu OnAirFightExecute\n" +
-                "frames 1\nfire StateMachineScript 1 XieYunLiu OnAirFightExecute\ndump 1");
-            Assert.Contains("requests={AirAltLeftAttack={type=0}, AirLeftAttack={type=0}}", Actors.Dumps(output, "1")[0]);
+                "frames 1\nfire StateMachineScript 1 XieYunLiu OnAirFightExecute\ndump 1\n" +
+                "fire InputState 7 false\nfire InputState 10 true\nfire InputState 8 true\nfire StateMachineScript 1 XieYunLiu OnAirFightExecute\ndump 1");
+            string[] dumps = Actors.Dumps(output, "1");
+            Assert.Contains("requests={AirAltLeftAttack={type=0}, AirLeftAttack={type=0}}", dumps[0]);
+            Assert.Contains("requests={AirAltLeftAttack={type=0}, AirLeftAttack={type=0}, AirAltRightAttack={type=0}}", dumps[1]);
         }
 
         [Fact]
