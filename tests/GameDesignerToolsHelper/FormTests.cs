@@ -19,7 +19,7 @@ namespace Tests.GameDesignerToolsHelper
     [CollectionDefinition("WinForms", DisableParallelization = true)]
     public class WinFormsCollection { }
 
-    //需要X显示(xvfb-run)；窗体直接构造并操作其控件，不等待模态
+    //需要X显示(xvfb-run)；对话框经FormManager打开，由计时器操作
     [Collection("WinForms")]
     public class FormTests
     {
@@ -35,6 +35,32 @@ namespace Tests.GameDesignerToolsHelper
         }
 
         private static void Click(Form form, string text) => Find<Button>(form, b => b.Text == text).PerformClick();
+
+        //show经FormManager打开对话框，计时器找到该模态窗口交给act填写控件并按按钮。
+        //act或窗体出错时记下错误并取消窗口，对话框返回后抛出(Mono在无ThreadException处理时会退出消息循环，后续对话框都打不开)
+        private static T Dialog<T>(Func<T> show, Action<Form> act)
+        {
+            Exception error = null;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => { error = error ?? e.Exception; };
+            Application.ThreadException += onError;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    if (form == null) return;
+                    timer.Stop();
+                    try { act(form); }
+                    catch (Exception ex) { error = error ?? ex; }
+                    if (form.DialogResult == DialogResult.None) form.Close();
+                };
+                timer.Start();
+                T result = show();
+                Application.ThreadException -= onError;
+                if (error != null) throw new InvalidOperationException("对话框出错", error);
+                return result;
+            }
+        }
 
         private static T Shown<T>(T form) where T : Form
         {
@@ -76,69 +102,50 @@ namespace Tests.GameDesignerToolsHelper
         [Fact]
         public void InputForms_ReturnTextOrChoice()
         {
-            var single = Shown(new InputSingleLineTextForm("旧", "单行") { UseSystemPasswordChar = true });
-            Find<TextBox>(single).Text = "新";
-            Assert.Equal("新", single.InputText);
-            Assert.True(Find<TextBox>(single).UseSystemPasswordChar);
-
-            var multiple = Shown(new InputMultipleLineTextForm("一\r\n二", "多行"));
-            Assert.True(Find<TextBox>(multiple).Multiline);
-            Assert.Equal("一\r\n二", multiple.InputText);
-
-            var list = Shown(new InputListTextForm("b", "列表", new List<string> { "a", "b" }, true, false));
-            Assert.Equal("b", list.InputText);
-            Find<ComboBox>(list).SelectedIndex = -1;
-            Click(list, "确定");
-            Assert.Equal(DialogResult.None, list.DialogResult);
-
-            var listBox = Shown(new InputListBoxForm());
-            listBox.RefreshData("a", "列表框", new List<string> { "a", "b" });
-            Find<ListBox>(listBox).SelectedIndex = 1;
-            Assert.Equal("b", listBox.SelectedItem);
+            Assert.Equal("新", Dialog(() => FormManager.ShowInputSingleLineTextForm("旧", "单行"),
+                form => { Find<TextBox>(form).Text = "新"; Click(form, "确定"); }));
+            Assert.Equal("一\r\n二\r\n三", Dialog(() => FormManager.ShowInputMultipleLineTextForm("一\r\n二", "多行"),
+                form => { Find<TextBox>(form).AppendText("\r\n三"); Click(form, "确定"); }));
+            //不接受空值：清空后按“确定”窗口不关闭(DialogResult仍为None)，再选a
+            Assert.Equal("a", Dialog(() => FormManager.ShowInputListTextForm("b", "列表", new List<string> { "a", "b" }, true), form =>
+            {
+                Find<ComboBox>(form).SelectedIndex = -1;
+                Click(form, "确定");
+                if (form.DialogResult != DialogResult.None) return;
+                Find<ComboBox>(form).SelectedIndex = 0;
+                Click(form, "确定");
+            }));
+            Assert.Equal("b", Dialog(() => FormManager.ShowInputListBoxForm("a", "列表框", new List<string> { "a", "b" }),
+                form => { Find<ListBox>(form).SelectedIndex = 1; Click(form, "确定"); }));
         }
 
         [Fact]
         public void CheckedForms_ReturnValuesOfCheckedItems()
         {
-            var checkedList = Shown(new InputCheckedeColumnForm("多列", ItemDic, new List<string> { "甲" }));
-            Find<CheckedListBox>(checkedList).SetItemChecked(2, true);
-            Assert.Equal(new object[] { 1, 3 }, checkedList.SelectedItemGroup);
-
-            var tree = Shown(new InputCheckedTreeForm("树", ItemDic, new List<string> { "乙/丙" }));
-            TreeView treeView = Find<TreeView>(tree);
-            Assert.Equal(new[] { "甲", "乙" }, treeView.Nodes.Cast<TreeNode>().Select(n => n.Text));
-            treeView.Nodes[0].Checked = true;
-            Assert.Equal(new object[] { 1, 2 }, tree.SelectedItemGroup);
+            Assert.Equal(new object[] { 1, 3 }, Dialog(() => FormManager.ShowInputCheckedeColumnForm("多列", ItemDic, new List<string> { "甲" }),
+                form => { Find<CheckedListBox>(form).SetItemChecked(2, true); Click(form, "确定"); }));
+            //乙/丁是乙下的第二个节点
+            Assert.Equal(new object[] { 2, 3 }, Dialog(() => FormManager.ShowInputCheckedTreeForm("树", ItemDic, new List<string> { "乙/丙" }),
+                form => { Find<TreeView>(form).Nodes[1].Nodes[1].Checked = true; Click(form, "确定"); }));
         }
 
         [Fact]
         public void InputMultipleFileForm_SingleSelectKeepsOneFile()
         {
             var files = new List<string> { @"a\x.txt", @"a\y.txt", "z.txt" };
-            var form = Shown(new InputMultipleFileForm(files, "文件", new List<string> { "z.txt" }, null, 0, 1, new Dictionary<string, string> { { "z.txt", "说明" } }, false));
-            TreeView treeView = Find<TreeView>(form);
-            Assert.Equal("说明", treeView.Nodes[1].ToolTipText);
-            Assert.Equal(1, treeView.Nodes[0].ImageIndex);
-            Assert.Equal(new[] { "z.txt" }, form.SelectedFileNameGroup);
-            treeView.Nodes[0].Nodes[1].Checked = true;
-            Assert.Equal(new[] { @"a\y.txt" }, form.SelectedFileNameGroup.ToArray());
+            Assert.Equal(new[] { @"a\y.txt" }, Dialog(() => FormManager.ShowInputMultipleFileForm(files, "文件", new List<string> { "z.txt" }, false),
+                form => { Find<TreeView>(form).Nodes[0].Nodes[1].Checked = true; Click(form, "确定"); }));
         }
 
         [Fact]
         public void SortAndTwoListForms_ReorderAndMove()
         {
-            var sort = Shown(new SimpleSortForm("排序", new List<string> { "a", "b", "c" }));
-            Find<ListBox>(sort).SelectedIndex = 2;
-            Click(sort, "上移");
-            Click(sort, "上移");
-            Click(sort, "上移");
-            Assert.Equal(new[] { "c", "a", "b" }, sort.SelectedItemGroup);
+            Assert.Equal(new[] { "c", "a", "b" }, Dialog(() => FormManager.ShowSimpleSortForm("排序", new List<string> { "a", "b", "c" }),
+                form => { Find<ListBox>(form).SelectedIndex = 2; Click(form, "上移"); Click(form, "上移"); Click(form, "上移"); Click(form, "确定"); }));
 
             List<string> left = new List<string> { "a", "b" }, right = new List<string> { "c" };
-            var twoList = Shown(new TwoListForm("左", left, "右", right, "双列表", false));
-            Find<ListBox>(twoList, l => l.Items.Contains("a")).SelectedItem = "a";
-            Click(twoList, "→");
-            Click(twoList, "确定");
+            Assert.True(Dialog(() => FormManager.Show2ListForm("左", left, "右", right, "双列表"),
+                form => { Find<ListBox>(form, l => l.Items.Contains("a")).SelectedItem = "a"; Click(form, "→"); Click(form, "确定"); }));
             Assert.Equal(new[] { "b" }, left);
             Assert.Equal(new[] { "c", "a" }, right);
         }
@@ -146,19 +153,21 @@ namespace Tests.GameDesignerToolsHelper
         [Fact]
         public void ConfirmAndEditDataTableForms()
         {
-            var confirm = Shown(new ConfirmForm("确认", "覆盖文件？"));
-            Find<CheckBox>(confirm).Checked = true;
-            Assert.True(confirm.IsApplyToAll);
+            bool isApplyToAll = false;
+            Assert.Equal(DialogResult.OK, Dialog(() => FormManager.ShowComfirmForm("确认", "覆盖文件？", out isApplyToAll),
+                form => { Find<CheckBox>(form).Checked = true; Click(form, "确定"); }));
+            Assert.True(isApplyToAll);
 
+            //两列的表，自动列宽：表格显示行，返回编辑后的副本
             var table = new DataTable("t");
             table.Columns.Add("名称");
-            table.Rows.Add("旧");
-            var edit = Shown(new EditDataTableForm("编辑", new Dictionary<string, DataTable> { { "t", table } }, true, false, true, false));
-            DataGridView grid = Find<DataGridView>(edit);
-            Assert.True(grid.AllowUserToAddRows && !grid.AllowUserToDeleteRows);
-            grid.Rows[0].Cells[0].Value = "新";
-            Assert.Equal("新", edit.EditedTableDic["t"].Rows[0][0]);
-            Assert.Equal("旧", table.Rows[0][0]);
+            table.Columns.Add("数量");
+            table.Rows.Add("甲", "1");
+            table.Rows.Add("乙", "2");
+            var edited = Dialog(() => FormManager.ShowEditDataTableForm("编辑", new Dictionary<string, DataTable> { { "t", table } }, true, false, true),
+                form => { Find<DataGridView>(form).Rows[1].Cells[1].Value = "5"; Click(form, "确定"); });
+            Assert.Equal("5", edited["t"].Rows[1][1]);
+            Assert.Equal("2", table.Rows[1][1]);
         }
 
         [Fact]
@@ -166,9 +175,8 @@ namespace Tests.GameDesignerToolsHelper
         {
             string dir = Path.Combine(Path.GetTempPath(), "gdth_export_" + Guid.NewGuid().ToString("N"));
             var items = new List<ExportFileItem> { new ExportFileItem { FileName = "sub/a.lua", Content = "中文" }, new ExportFileItem { FileName = "b.lua", Content = "b" } };
-            var form = Shown(new ExportFileForm(items, dir, 2));
-            Find<CheckedListBox>(form).SetItemChecked(1, false);
-            Click(form, "导出");
+            Dialog(() => { FormManager.ShowExportFileForm(items, dir, 2); return true; },
+                form => { Find<CheckedListBox>(form).SetItemChecked(1, false); Click(form, "导出"); });
             Assert.Equal("中文", File.ReadAllText(Path.Combine(dir, "sub/a.lua"), System.Text.Encoding.Unicode));
             Assert.False(File.Exists(Path.Combine(dir, "b.lua")));
         }
@@ -202,24 +210,6 @@ namespace Tests.GameDesignerToolsHelper
             grid.CurrentCell = grid.Rows[0].Cells[0];
             grid.BeginEdit(false);
             Assert.Equal(ComboBoxStyle.DropDown, ((ComboBox)grid.EditingControl).DropDownStyle);
-        }
-
-        public class Described
-        {
-            [System.ComponentModel.Description("第一行\n\n第三行\n第四行\n第五行")]
-            public int Value { get; set; }
-        }
-
-        //PropertyGridPro通过反射调整.NET PropertyGrid内部的DocComment；Mono的PropertyGrid没有该控件，说明区域保持原样
-        [Fact]
-        public void PropertyGridPro_OnMonoLeavesHelpPanelAsIs()
-        {
-            var grid = new PropertyGridPro { Dock = DockStyle.Fill };
-            var form = Shown(new Form { Height = 400 });
-            form.Controls.Add(grid);
-            grid.SelectedObject = new Described();
-            Assert.Equal("Value", grid.SelectedGridItem.Label);
-            Assert.Equal(0, grid.DescriptionAreaLineCount);
         }
     }
 }

@@ -19,15 +19,17 @@ namespace GameDesignerToolsHelper.Forms
                 DataTable table = pair.Value.Copy();
                 EditedTableDic[pair.Key] = table;
                 var page = new TabPage(pair.Key);
-                page.Controls.Add(new DataGridView
+                var grid = new DataGridView
                 {
                     Dock = DockStyle.Fill,
                     DataSource = table,
                     ReadOnly = readOnly,
                     AllowUserToAddRows = canAddRow,
                     AllowUserToDeleteRows = canDeleteRow,
-                    AutoSizeColumnsMode = autoAdjustColumn ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.None,
-                });
+                };
+                //绑定完成后再设置列宽模式(Mono在绑定前按列宽自动调整会越界，表格不显示行)
+                grid.DataBindingComplete += (s, e) => { grid.AutoSizeColumnsMode = autoAdjustColumn ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.None; };
+                page.Controls.Add(grid);
                 tabControl.TabPages.Add(page);
             }
         }
