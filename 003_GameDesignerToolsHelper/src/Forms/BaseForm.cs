@@ -34,7 +34,7 @@ namespace GameDesignerToolsHelper.Forms
         protected Button AddButton(string text, Action action)
         {
             var button = new Button { Text = text, Dock = DockStyle.Left };
-            button.Click += (s, e) => action();
+            button.Click += (s, e) => { action(); };
             m_buttonPanel.Controls.Add(button);
             return button;
         }

@@ -12,7 +12,7 @@ namespace GameDesignerToolsHelper.Forms
         protected CheckedListBox m_checkedListBox;
         private Dictionary<string, object> m_itemDic;
 
-        public List<object> SelectedItemGroup => m_checkedListBox.CheckedItems.Cast<string>().Select(key => m_itemDic[key]).ToList();
+        public List<object> SelectedItemGroup { get { return m_checkedListBox.CheckedItems.Cast<string>().Select(key => { return m_itemDic[key]; }).ToList(); } }
 
         public InputCheckedListForm(string titleText, Dictionary<string, object> itemDic, List<string> selectedItemGroup) : base(titleText)
         {
@@ -40,7 +40,7 @@ namespace GameDesignerToolsHelper.Forms
     {
         protected TreeView m_treeView;
 
-        public List<object> SelectedItemGroup => GetAllNodes(m_treeView.Nodes).Where(node => node.Checked && node.Tag != null).Select(node => node.Tag).ToList();
+        public List<object> SelectedItemGroup { get { return GetAllNodes(m_treeView.Nodes).Where(node => { return node.Checked && node.Tag != null; }).Select(node => { return node.Tag; }).ToList(); } }
 
         public InputCheckedTreeForm(string titleText, Dictionary<string, object> itemDic, List<string> selectedItemGroup) : base(titleText)
         {
@@ -60,11 +60,11 @@ namespace GameDesignerToolsHelper.Forms
     /// </summary>
     public class InputMultipleFileForm : InputCheckedTreeForm
     {
-        public List<string> SelectedFileNameGroup => SelectedItemGroup.Cast<string>().ToList();
+        public List<string> SelectedFileNameGroup { get { return SelectedItemGroup.Cast<string>().ToList(); } }
 
         public InputMultipleFileForm(List<string> fileNameGroup, string titleText, List<string> selectedFileNameGroup, ImageList imageList,
             int fileNodeImageIndex, int folderNodeImageIndex, Dictionary<string, string> fileInfoDic, bool enableMultiSelect)
-            : base(titleText, fileNameGroup.ToDictionary(fileName => fileName, fileName => (object)fileName), selectedFileNameGroup)
+            : base(titleText, fileNameGroup.ToDictionary(fileName => { return fileName; }, fileName => { return (object)fileName; }), selectedFileNameGroup)
         {
             m_treeView.ImageList = imageList;
             foreach (TreeNode node in GetAllNodes(m_treeView.Nodes))

@@ -9,7 +9,7 @@ namespace GameDesignerToolsHelper.Forms
     {
         private CheckBox m_applyToAllCheckBox = new CheckBox { Text = "应用到全部", Dock = DockStyle.Left };
 
-        public bool IsApplyToAll => m_applyToAllCheckBox.Checked;
+        public bool IsApplyToAll { get { return m_applyToAllCheckBox.Checked; } }
 
         public ConfirmForm(string titleText, string description) : base(titleText)
         {

@@ -22,11 +22,11 @@ namespace GameDesignerToolsHelper.Forms
             m_fileListBox = AddMain(new CheckedListBox { CheckOnClick = true, DisplayMember = "FileName" });
             foreach (ExportFileItem item in exportItemGroup) m_fileListBox.Items.Add(item, true);
             m_directoryTextBox.Text = outputDirectory;
-            m_encodingComboBox.Items.AddRange(m_encodingGroup.Select(encoding => encoding.WebName).ToArray());
+            m_encodingComboBox.Items.AddRange(m_encodingGroup.Select(encoding => { return encoding.WebName; }).ToArray());
             m_encodingComboBox.SelectedIndex = fileEncodingIndex;
             Controls.AddRange(new Control[] { m_encodingComboBox, m_directoryTextBox });
             m_okButton.Text = "导出";
-            m_okButton.Click += (s, e) => Export();
+            m_okButton.Click += (s, e) => { Export(); };
         }
 
         private void Export()

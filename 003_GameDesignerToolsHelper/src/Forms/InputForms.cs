@@ -10,7 +10,7 @@ namespace GameDesignerToolsHelper.Forms
     {
         protected TextBox m_textBox;
 
-        public string InputText => m_textBox.Text;
+        public string InputText { get { return m_textBox.Text; } }
 
         public bool UseSystemPasswordChar
         {
@@ -50,7 +50,7 @@ namespace GameDesignerToolsHelper.Forms
     {
         private ComboBox m_comboBox;
 
-        public string InputText => m_comboBox.Text;
+        public string InputText { get { return m_comboBox.Text; } }
 
         public InputListTextForm(string inputText, string titleText, List<string> selectionGroup, bool listStyle, bool acceptEmpty) : base(titleText)
         {
@@ -72,7 +72,7 @@ namespace GameDesignerToolsHelper.Forms
     {
         private ListBox m_listBox;
 
-        public string SelectedItem => m_listBox.SelectedItem as string;
+        public string SelectedItem { get { return m_listBox.SelectedItem as string; } }
 
         public InputListBoxForm() : base("")
         {

@@ -21,7 +21,7 @@ namespace GameDesignerToolsHelper.Forms
             StartPosition = FormStartPosition.CenterScreen;
             m_progressBar.Maximum = maxValue;
             m_cancelButton.Visible = canCancel;
-            m_cancelButton.Click += (s, e) => Cancel = true;
+            m_cancelButton.Click += (s, e) => { Cancel = true; };
             Controls.AddRange(new Control[] { m_cancelButton, m_progressBar, m_descriptionLabel });
         }
 

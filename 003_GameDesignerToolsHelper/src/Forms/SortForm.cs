@@ -11,14 +11,14 @@ namespace GameDesignerToolsHelper.Forms
     {
         private ListBox m_listBox;
 
-        public List<string> SortedItemGroup => m_listBox.Items.Cast<string>().ToList();
+        public List<string> SortedItemGroup { get { return m_listBox.Items.Cast<string>().ToList(); } }
 
         public SortForm(List<string> itemGroup, string titleText) : base(titleText)
         {
             m_listBox = AddMain(new ListBox());
             m_listBox.Items.AddRange(itemGroup.ToArray());
-            AddButton("下移", () => MoveSelectedItem(1));
-            AddButton("上移", () => MoveSelectedItem(-1));
+            AddButton("下移", () => { MoveSelectedItem(1); });
+            AddButton("上移", () => { MoveSelectedItem(-1); });
         }
 
         private void MoveSelectedItem(int offset)
@@ -38,7 +38,7 @@ namespace GameDesignerToolsHelper.Forms
     /// </summary>
     public class SimpleSortForm : SortForm
     {
-        public List<string> SelectedItemGroup => SortedItemGroup;
+        public List<string> SelectedItemGroup { get { return SortedItemGroup; } }
 
         public SimpleSortForm(string titleText, List<string> itemGroup) : base(itemGroup, titleText)
         {
@@ -62,8 +62,8 @@ namespace GameDesignerToolsHelper.Forms
             m_buttonPanel.SendToBack();
             m_list1.Items.AddRange(list1Group.ToArray());
             m_list2.Items.AddRange(list2Group.ToArray());
-            AddButton("←", () => MoveSelectedItem(m_list2, m_list1)).Enabled = !readOnly;
-            AddButton("→", () => MoveSelectedItem(m_list1, m_list2)).Enabled = !readOnly;
+            AddButton("←", () => { MoveSelectedItem(m_list2, m_list1); }).Enabled = !readOnly;
+            AddButton("→", () => { MoveSelectedItem(m_list1, m_list2); }).Enabled = !readOnly;
             m_okButton.Click += (s, e) =>
             {
                 list1Group.Clear();
