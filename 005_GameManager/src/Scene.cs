@@ -37,6 +37,7 @@ namespace GameManager
         {
             npcList = new Dictionary<ulong, Npc>();
             player = new Player();
+            player.UpdatePlayerData(1);
             ID = sceneID;
         }
 
@@ -57,7 +58,7 @@ namespace GameManager
                 {
                     if (BehaviacRuntime.Instance.StartBehavior(tmpNpc, _AI))
                     {
-                        //tmpNpc.AI = _AI; Npc.AI 现取自模板的 AI.name
+                        tmpNpc.AI = _AI;
 
                         npcList.Add(tmpNpc.ID, tmpNpc);
 
@@ -85,6 +86,7 @@ namespace GameManager
                 if (player == null)
                 {
                     player = new Player();
+                    player.UpdatePlayerData(1);
                 }
                 return player;
             }
@@ -126,7 +128,7 @@ namespace GameManager
         {
             try
             {
-                foreach (Npc tmp in npcList.Values)
+                foreach (Npc tmp in new List<Npc>(npcList.Values))
                 {
                     DestroyNpc(tmp.ID);
                 }
@@ -155,6 +157,7 @@ namespace GameManager
                         }
                     }
                     tmpNpc.Destroy();
+                    npcList.Remove(_ID);
                     return true;
                 }
                 return false;

@@ -547,6 +547,7 @@ namespace GameObject
     {
       try
       {
+        if (complete || fail) return false; // 已完成或已失败的任务不再计时
         if (time != -1)
         {
           time--;
@@ -573,6 +574,7 @@ namespace GameObject
               if (pTime <= 0)
               {
                 p.Set("fail", 1);
+                p.Set("time", -1); // 失败的目标不再计时
               }
               else
               {
@@ -596,6 +598,7 @@ namespace GameObject
                     if (cTime <= 0)
                     {
                       c.Set("fail", 1);
+                      c.Set("time", -1);
                     }
                     else
                     {

@@ -69,7 +69,7 @@ namespace GameObject
             }
         }
         public float currentLookAtDir { get; private set; }
-        public string AI { get; private set; }
+        public string AI { get; set; }
         public string currentBehaciorEventType { get; private set; }
 
         public int AvoidDirection { get; set; }

@@ -160,11 +160,18 @@ namespace GameObject
 
         public bool LoadSceneData(uint nSceneID)
         {
-            LoadSceneNPC(SceneName);
+            string sceneName = SceneName;
+            if (string.IsNullOrEmpty(sceneName))
+            {
+                // 场景名取自场景模板：场景ID -> 场景表
+                string scenePath = _sceneTemplateList.GetString(nSceneID.ToString());
+                sceneName = scenePath == null ? null : new Table(Environment.CurrentDirectory + scenePath).GetString("name");
+            }
+            bool ret = sceneName != null && LoadSceneNPC(sceneName);
 
             if (GameEvent.ScriptEvent.SceneDataLoadedFinishEvent != null)
                 GameEvent.ScriptEvent.SceneDataLoadedFinishEvent(this, new EventArgs());
-            return true;
+            return ret;
         }
 
 

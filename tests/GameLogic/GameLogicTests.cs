@@ -115,11 +115,21 @@ namespace Tests.GameLogic
         [Fact]
         public void GameManagerSceneCreatesListsAndDestroysNpcsWithAi()
         {
-            string output = Run(Player + "fire test", "\"\"", "System.Type t = System.Reflection.Assembly.LoadFrom(\"Script/GameManager.dll\").GetType(\"GameManager.Scene\"); object sc = System.Activator.CreateInstance(t, 1u);\n" +
-                "System.Func<string, object[], object> c = (m, p) => t.GetMethod(m).Invoke(sc, p); Npc npc = (Npc)c(\"CreateNpc\", new object[] { 1u, new Mathematics.Vector3(), \"None\" });\n" +
-                "Script.Debug.Output(\"gm \" + (c(\"CreateNpc\", new object[] { 1u, new Mathematics.Vector3(), \"BaseAI/NpcAI\" }) == null) + \" \" + (c(\"GetNpc\", new object[] { npc.ID }) == npc) + \" \" +\n" +
-                "((System.Collections.ICollection)c(\"GetAllNpc\", null)).Count + \" \" + c(\"DestroyNpc\", new object[] { npc.ID }) + \" \" + (c(\"GetPlayer\", null) != null)); c(\"Destroy\", null);");
-            Assert.Contains("gm True True 1 True True", output);
+            // HitEvent's handlers are the NPC agents' (no PlayerCreated here)
+            string output = Run("spawn 1 GameWorld/player.json\nfire test", "\"\"", @"
+System.Type t = System.Reflection.Assembly.LoadFrom(""Script/GameManager.dll"").GetType(""GameManager.Scene""); object sc = System.Activator.CreateInstance(t, 1u);
+System.Func<string, object[], object> c = (m, p) => t.GetMethod(m).Invoke(sc, p);
+System.Func<int> agents = () => GameEvent.GameWorldEvent.HitEvent == null ? 0 : GameEvent.GameWorldEvent.HitEvent.GetInvocationList().Length;
+var all = (System.Collections.ICollection)c(""GetAllNpc"", null);
+Npc first = (Npc)c(""CreateNpc"", new object[] { 1u, new Mathematics.Vector3(), ""None"" }), b = (Npc)c(""CreateNpc"", new object[] { 1u, new Mathematics.Vector3(100, 0, 0), ""None"" });
+ulong ida = first.ID;
+Script.Debug.Output(""gm "" + (c(""CreateNpc"", new object[] { 1u, new Mathematics.Vector3(), ""BaseAI/NpcAI"" }) == null) + "" "" + all.Count + "" "" + agents() + "" "" + (c(""GetNpc"", new object[] { ida }) == first) + "" "" +
+    c(""DestroyNpc"", new object[] { ida }) + "" "" + (c(""GetNpc"", new object[] { ida }) == null) + "" "" + all.Count + "" "" + agents() + "" player "" + ((Player)c(""GetPlayer"", null)).ID + "" last "" + b.ID);
+c(""Destroy"", null); Script.Debug.Output(""gm after destroy "" + all.Count + "" "" + agents());");
+            Assert.Contains("gm True 2 2 True True True 1 1 player 1 last ", output);
+            string last = Regex.Match(output, @"last (\d+)").Groups[1].Value;
+            Assert.Contains("[Engine] DestroyObject " + last + "\n", output.Replace("\r", ""));
+            Assert.Contains("gm after destroy 0 0", output);
             Assert.Contains("加载AI [BaseAI/NpcAI] 失败！！", output);
         }
     }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests.GameObject
@@ -88,9 +89,9 @@ public class JobPlugin : ScriptPlugin.IPlugin
         }
 
         [Fact]
-        public void MissionCountsKillsCompletesAndTimesOut()
+        public void MissionCountsKillsCompletesAndIsNoLongerTimed()
         {
-            string output = Run("fire test\nframes 1\nfire test", @"
+            string output = Run("fire test\nframes 5 500\nfire test", @"
         if (step == 0)
         {
             Console.WriteLine(""mission "" + p.AddMission(1) + "" "" + p.AddMission(1));
@@ -107,7 +108,25 @@ public class JobPlugin : ScriptPlugin.IPlugin
             Assert.Contains("kills 1 False", output);
             Assert.Contains("complete True", output);
             Assert.DoesNotContain("Load award template fail", output);
-            Assert.Contains("child failed 1", output);
+            Assert.Contains("child failed 0", output);
+        }
+
+        [Fact]
+        public void TimedMissionFailsOnceAndStopsUpdatingTheQuestPanel()
+        {
+            // mission time 2 s, its child target 1 s: the child fails at the first check, the mission at the second, then nothing is timed
+            string output = Run("fire test\nframes 10 500\nfire test", @"
+        Mission m = p.GetMissionTable().Count == 0 ? null : p.GetMissionTable()[1];
+        if (step == 0)
+        {
+            p.AddMission(1);
+            p.GetMissionTable()[1].time = 2;
+            ScriptEvent.MissionFailEvent += (s2, a2) => Console.WriteLine(""mission failed "" + ((ScriptEvent.MissionFailArgs)a2).missionTemplateID);
+        }
+        else Console.WriteLine(""timed "" + m.time + "" "" + m.GetChild(0, 0).GetInteger(""time"") + "" "" + m.GetChild(0, 0).GetInteger(""fail""));");
+            Assert.Single(Regex.Matches(output, "mission failed 1"));
+            Assert.Equal(2, Regex.Matches(output, "S2UI_UpdateQuestPanel").Count);
+            Assert.Contains("timed 0 -1 1", output);
         }
 
         [Fact]
@@ -181,15 +200,16 @@ public class JobPlugin : ScriptPlugin.IPlugin
         }
 
         [Fact]
-        public void PluginALogsSceneIdAndNpcCountWhenSceneDataIsLoaded()
+        public void SceneDataOfTheSceneIdLoadsItsSceneNpcsAndPluginALogsTheAiNpcCount()
         {
-            string output = Run("scene 7\nframes 2 100\nfire test", @"
-        sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0);
-        sm.SceneName = ""testMap"";
-        sm.LoadSceneData(7);");
+            string output = Run("fire SceneReady false 7\nframes 2 100\nfire test\nfire test", @"
+        if (step == 0) { sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 0); sm.CreateNpc(1, new Mathematics.Vector3(), 0); Console.WriteLine(""scene 7 "" + sm.LoadSceneData(7)); }
+        if (step == 1) Console.WriteLine(""scene 99 "" + sm.LoadSceneData(99));");
             Assert.Contains("PluginA Get Scene ID:7", output);
-            Assert.Contains("villager.json", output);
-            Assert.Contains("PluginA Count NPC:", output);
+            Assert.Single(Regex.Matches(output, @"CreateSceneNpc \d+ .*npc.testMap.villager\.json"));
+            Assert.Contains("PluginA Count NPC:2", output);
+            Assert.Contains("scene 7 True", output);
+            Assert.Contains("scene 99 False", output);
         }
     }
 }
