@@ -80,7 +80,7 @@ namespace TableHelperLibrary
         {
             ClearTableRopRowDic();
             ConfigManager.LoadConnectionConfigValue();
-            currentDatabaseName = databaseName;
+            currentDatabaseName = string.IsNullOrEmpty(databaseName) ? ApplicationSetting.HeadDatabaseName : databaseName;
             BranchInfo.Init(databaseName);
             Inited = true;
         }

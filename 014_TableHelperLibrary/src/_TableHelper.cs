@@ -237,7 +237,7 @@ namespace TableHelperLibrary
         {
             int affectRowCount = 0;
             SqlConnection connection = GetConnection(databaseName);
-            string[] sqlBlockGroup = Regex.Split(sqlString, "\r\n\\s*go", RegexOptions.IgnoreCase);
+            string[] sqlBlockGroup = Regex.Split(sqlString, @"^[ \t]*go[ \t]*\r?$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
             List<string> sqlGroup = new List<string>();
             foreach (string sqlBlock in sqlBlockGroup)
