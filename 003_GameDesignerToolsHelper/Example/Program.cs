@@ -39,16 +39,19 @@ static class Program
             Console.WriteLine($"database: {db.GetDatabaseName()} saved {db.SaveTable(table, "select * from [item]")}, rows {db.GetDataTable("select * from [item]").Rows.Count}, table {db.GetTableName("select * from [item] where id = 1")}");
             db.Uninit();
         }
-        //SQL Server -> MySQL 转储：源连接串取自 GDTH_SQLSERVER，目标库 gdth_copy
+        //SQL Server -> MySQL 转储：源连接串取自 GDTH_SQLSERVER(如 SQL Server 替身 stubs/SqlServer)，目标库 gdth_copy 先建好
         string sqlServer = Environment.GetEnvironmentVariable("GDTH_SQLSERVER");
         if (string.IsNullOrEmpty(sqlServer) || string.IsNullOrEmpty(conn)) Console.WriteLine("sqlserver->mysql: GDTH_SQLSERVER not set, skipped");
         else
         {
+            IDatabase target = IDatabase.CreateDatabase(IDatabase.DatabaseType.MySql);
+            target.Init(conn);
+            target.ExecuteCmd("create database if not exists gdth_copy");
             var copy = new SqlServerToMySqlDatabase();
             copy.SetSourceDatabase(sqlServer);
             copy.SetDesDatabase(conn.TrimEnd(';') + ";Database=gdth_copy;");
             copy.Transition();
-            Console.WriteLine("sqlserver->mysql: done");
+            Console.WriteLine("sqlserver->mysql: gdth_copy " + string.Join(", ", target.GetDataTable("select table_name, table_rows from information_schema.tables where table_schema = 'gdth_copy' order by table_name").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1])));
         }
 
         var strings = new DFATable().GetStringData("local a = '中文' -- '注释'\nlocal b = [[长]] .. \"abc\"");
