@@ -16,6 +16,7 @@ namespace Tests.GameDesignerToolsHelper
         public string DomainName() => AppDomain.CurrentDomain.FriendlyName;
     }
 
+    [Collection("EncryptKey")]
     public class CoreTests
     {
         const string Lua = "local a = '中文'\n-- '注释'\nlocal b = \"双\\\"引\"\n--[[ '块注释' ]]\nlocal c = [[长字符串]]\nlocal d = 'abc'\nlocal e = '脚本.lua'\nlocal f = '版本1.0'\n";

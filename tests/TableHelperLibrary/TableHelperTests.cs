@@ -18,6 +18,8 @@ namespace Tests.TableHelperLibrary
     // Head GameDB15 (branch tables, ids, locks, users, the Common table item, map), branches GameDB15_A (current) and
     // GameDB15_B, log GameDB15_Log, records GameDB15_A_Record. npc is a branch table (Local), its ids are shared by A and B.
     // The library reads its ini files beside the host program (here the test host): each test removes what it wrote there.
+    // Helper.EncryptKey, which the ini sets, is shared with GameDesignerToolsHelper's CoreTests: one collection, one at a time.
+    [Collection("EncryptKey")]
     public class TableHelperTests : IDisposable
     {
         static readonly string SettingsDir = Path.Combine(Application.StartupPath, "ShaderListUpload", "GameDesignerToolsSettings");
