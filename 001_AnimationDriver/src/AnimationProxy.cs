@@ -405,10 +405,16 @@ namespace AnimationDriver
 
             // method
             //****************************************************
+            //修正器的主人：本地玩家、NPC 或远程玩家
+            Object GetOwner()
+            {
+                return SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID);
+            }
+
             //判断修正器是否为空
             public bool Empty()
             {
-                if ((SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID)) == null)
+                if (GetOwner() == null)
                 {
                     return true;
                 }
@@ -528,7 +534,7 @@ namespace AnimationDriver
             //更新平移修正器
             void UpdateTranslationModifiers(long deltaTime)
             {
-                Object obj = SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID);
+                Object obj = GetOwner();
                 if (obj == null)
                 {
                     throw new System.Exception();
@@ -588,7 +594,7 @@ namespace AnimationDriver
             //更新旋转修正器
             void UpdateRotationModifiers(long deltaTime)
             {
-                Object obj = SceneMgr.GetInstance().GetObject(ownerID) ?? SceneMgr.GetInstance().GetRemotePlayer(ownerID);
+                Object obj = GetOwner();
                 if (obj == null)
                 {
                     throw new System.Exception();

@@ -9,6 +9,16 @@ namespace Tests.Core
     [Collection("host")]
     public class CoreTests
     {
+        // a plug-in that names an add-in's type and counts the frames it is updated
+        const string CountPlugin = @"
+public class CountPlugin : ScriptPlugin.IPlugin
+{
+    int m_frames;
+    public bool Load() { Script.Debug.Output(""plugin loaded "" + typeof(GameLogic.Main).FullName); return true; }
+    public bool Unload() { Script.Debug.Output(""unloaded after "" + m_frames); return true; }
+    public void Update() { m_frames++; }
+}";
+
         [Fact]
         public void StartLoadsAddinsAndEnds()
         {
@@ -53,14 +63,7 @@ public class FramePlugin : ScriptPlugin.IPlugin
         [Fact]
         public void CsPluginIsLoadedUpdatedAndUnloaded()
         {
-            string output = Host.RunWithPlugin(@"
-public class CountPlugin : ScriptPlugin.IPlugin
-{
-    int m_frames;
-    public bool Load() { Script.Debug.Output(""plugin loaded "" + typeof(GameLogic.Main).FullName); return true; }
-    public bool Unload() { Script.Debug.Output(""unloaded after "" + m_frames); return true; }
-    public void Update() { m_frames++; }
-}", "frames 5");
+            string output = Host.RunWithPlugin(CountPlugin, "frames 5");
             Assert.Contains("plugin loaded GameLogic.Main", output);
             Assert.Matches(@"unloaded after [1-5]\b", output);
         }
@@ -73,14 +76,7 @@ public class CountPlugin : ScriptPlugin.IPlugin
             string output;
             try
             {
-                output = Host.RunWithPlugin(@"
-public class CountPlugin : ScriptPlugin.IPlugin
-{
-    int m_frames;
-    public bool Load() { return true; }
-    public bool Unload() { Script.Debug.Output(""unloaded after "" + m_frames); return true; }
-    public void Update() { m_frames++; }
-}", "frames 5");
+                output = Host.RunWithPlugin(CountPlugin, "frames 5");
             }
             finally { File.Move(dll + ".away", dll); }
             Assert.Contains(@"[Script Error]: Failed to Load Script Script\AnimationDriver.dll", output);
