@@ -201,7 +201,7 @@ namespace TableHelperLibrary
                 }
             }
             //如果该表格依赖于其他数据库
-            else if (isCurrentBranch && !string.IsNullOrEmpty(reference) && reference != "Local")
+            else if (isCurrentBranch && !string.IsNullOrEmpty(reference) && reference != BranchInfo.LocalReferenceName && reference != BranchInfo.CommonReferenceName)
             {
                 //如果该表格的指示标识为分支数据库,遍则将指示数据库和GameDB进行添加
                 databaseNameGroup.Add(reference);

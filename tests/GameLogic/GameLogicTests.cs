@@ -5,6 +5,7 @@ using Xunit;
 namespace Tests.GameLogic
 {
     // GameLogic (004) through the host: engine and UI events typed in; a probe plug-in prints "probe <expr>" on `fire test` (DebugEvent).
+    // Plug-ins load on a task (PluginMgr.Load): a first frame of 300 ms lets the probe subscribe before the commands.
     [Collection("host")]
     public class GameLogicTests
     {
@@ -14,7 +15,7 @@ namespace Tests.GameLogic
         {
             return Host.RunWithPlugin("using GameObject;\npublic class Probe : ScriptPlugin.IPlugin { int n;\n" +
                 "public bool Load() { GameEvent.GameWorldEvent.DebugEvent += (s, a) => { if (n++ == 0) { " + once + " } Script.Debug.Output(\"probe \" + (" + probe + ")); }; return true; }\n" +
-                "public bool Unload() { return true; } public void Update() { } }", commands);
+                "public bool Unload() { return true; } public void Update() { } }", "frames 1 300\n" + commands);
         }
 
         static string[] Probes(string output)

@@ -183,6 +183,15 @@ namespace Tests.TableHelperLibrary
         }
 
         [Fact]
+        public void Ids_OfACommonTable_ComeFromTheHeadDatabase()
+        {
+            Assert.Equal(3, TableHelper.GetNewId("item", 1));
+            Assert.Equal(3, TableHelper.GetUnusedID("item", "ID"));
+            Assert.Equal(1, TableHelper.InsertRow("item", new[] { "ID", "Name" }, new object[] { 6, "Mill" }));
+            Assert.Equal(new[] { "1 剑", "2 盾", "5 弓", "6 Mill" }, Names(TableHelper.GetDataTable("item", null, "ID")));
+        }
+
+        [Fact]
         public void Locks_HoldTablesAndRowsForOneMachine()
         {
             TableLock npcLock = new TableLock("npc");
