@@ -559,6 +559,7 @@ namespace AnimationDriver
                     float currentVelocity = modifier.currentVelocity;
                     currentVelocity += modifier.acceleration * deltaTime_Adjust;
                     currentVelocity = Mathematics.MathUtil.Clamp(currentVelocity, modifier.minVelocity, modifier.maxVelocity);
+                    modifier.currentVelocity = currentVelocity;
 
                     Mathematics.Vector3 deltaPosition = modifier.direction * currentVelocity * (float)deltaTime_Adjust;
 
