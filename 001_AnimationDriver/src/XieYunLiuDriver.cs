@@ -98,7 +98,7 @@ namespace AnimationDriver
             ObstCheckResult leftobstResult = GameWorld.Instance.ObstCheck(player.Position.Y + 150, 100);
             if (leftobstResult != null && leftobstResult.type == ObstacleType.OT_Entity)
             {
-                float yaw = CustomFunction.GetYawFromVector(player.Position, leftobstResult.normal);
+                float yaw = CustomFunction.GetYawFromVector(-leftobstResult.normal);
                 if (Common.Abs(CustomFunction.MinimumDeltaDirection(yaw, player.Direction)) < MAXPillarAngle)
                     return yaw;
             }
@@ -1912,7 +1912,6 @@ namespace AnimationDriver
                     return;
                 }
             }
-            else
             {
                 AnimationProxy.BroadcastMessage(player, "Dodge", AnimationProxy.BroadcastType.Frame, 0);
                 AnimationProxy.SendParam(player, "DodgeDirection", CustomFunction.NormalizeDirection(fDodgeDegree));

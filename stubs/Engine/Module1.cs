@@ -197,7 +197,7 @@ public static unsafe class Module1
             }
             if (axis < 0 || t0 > t1 || (best != null && best.dist <= t0)) continue;
             Mathematics.Vector3 n = axis == 0 ? new Mathematics.Vector3(-Math.Sign(d[0]), 0, 0) : new Mathematics.Vector3(0, 0, -Math.Sign(d[1]));
-            best = new ObstCheckResult { dist = t0, height = max.Y, hitPos = new Mathematics.Vector3(o[0] + d[0] * t0, y, o[1] + d[1] * t0), normal = n, faceType = ObstacleFaceType.OFT_NOFLAT, type = ObstacleType.OT_Entity };
+            best = new ObstCheckResult { dist = t0, height = max.Y, hitPos = new Mathematics.Vector3(o[0] + d[0] * t0, y, o[1] + d[1] * t0), normal = n, faceType = ObstacleFaceType.OFT_NOFLAT, type = box.GetString("type") == "entity" ? ObstacleType.OT_Entity : ObstacleType.OT_Terrain };
         }
         return best;
     }

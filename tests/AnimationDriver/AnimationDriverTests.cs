@@ -33,6 +33,11 @@ namespace Tests.AnimationDriver
             Assert.Contains("sendParamName=ControlParameters|ClimbHeight, sendParamValue=200", player[0]);
             Assert.Contains("broadcastMessageName=Through", player[0]);
             Assert.Contains("broadcastMessageName=ClimbToHighEave", player[1]);
+
+            // the same box as a pillar (an entity) straight ahead: the player runs to climb it
+            File.WriteAllText(wall, "{ \"obstacle\": { \"min\": [-100, 0, 100], \"max\": [100, 200, 150], \"type\": \"entity\" } }");
+            output = Actors.Run("spawn 50 " + wall + "\nfire AnimationDriverScript 1 XieYunLiuDriver OnForwardExecute 1\ndump 1");
+            Assert.Contains("broadcastMessageName=RunToClimbPillar", Actors.Dumps(output, "1")[0]);
         }
 
         [Fact]
