@@ -76,9 +76,9 @@ namespace behaviac
 			}
 			Workspace.Instance.FrameSinceStartup++;
 
-			try
+			for (int i = _AgentList.Count - 1; i >= 0; i--)
 			{
-				for (int i = _AgentList.Count - 1; i >= 0; i--)
+				try
 				{
 					if (_AgentList[i].agent == null)
 					{
@@ -93,13 +93,27 @@ namespace behaviac
 					}
 					else
 					{
+						AgentActor finished = _AgentList[i];
 						_AgentList.RemoveAt(i);
+						DisposeAgent(finished);
 					}
 				}
+				catch (Exception)
+				{
+				}
 			}
-			catch (Exception)
+		}
+
+		private static void DisposeAgent(AgentActor actor)
+		{
+			switch (actor.types)
 			{
+				case AgentType.atOnlyAI: (actor.agent as ONLYAI).Dispose(); break;
+				case AgentType.atPlayer: (actor.agent as PLAYER).Dispose(); break;
+				case AgentType.atScene: (actor.agent as SCENE).Dispose(); break;
+				case AgentType.atNpc: (actor.agent as NPC).Dispose(); break;
 			}
+			actor.agent = null;
 		}
 
 		private class AgentActor

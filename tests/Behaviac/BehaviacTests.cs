@@ -42,10 +42,12 @@ namespace Tests.Behaviac
             {
                 string output = Run("case 3: Player p = SceneMgr.GetInstance().GetPlayer(); Script.Debug.Output(\"unknown \" +" +
                     " BehaviacRuntime.Instance.StartBehavior(p, \"PlayerAI/NoSuchTree\") + \" again \" + BehaviacRuntime.Instance.StartBehavior(p, p.AI)); break;",
-                    "spawn 1 bt_player.json\nfire PlayerCreated\nframes 6 100");
+                    "spawn 1 bt_player.json\nfire PlayerCreated\nframes 6 100\nfire playerskill 1\nframes 1 100");
                 Assert.Contains("unknown False again True", output);
                 Assert.Contains("[behaviac] failed to load behavior tree 'PlayerAI/NoSuchTree'", output);
                 Assert.Equal(2, Regex.Matches(output, @"\[Output\] 0\r?\n").Count);
+                // the ended trees' agents are released: the player's skill test event reaches none of them
+                Assert.DoesNotContain("-->CastSkill: 1", output);
             }
             finally { File.Delete(file); }
         }
