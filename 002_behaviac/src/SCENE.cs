@@ -91,9 +91,10 @@ namespace behaviac
 			if (npc != null && npc.AI != null && (!(npc.AI.Equals(""))))
 			{
 				BehaviacRuntime.Instance.KillBehavior(npc, npc.AI);
-
-				_GameWorldScene.DestroyNpc(ID);
 			}
+
+			if (npc != null)
+				_GameWorldScene.DestroyNpc(ID);
 		}
 
         public void GetAllNpcFightState()
@@ -199,6 +200,7 @@ namespace behaviac
             GameWorldEvent.SceneLoadedEvent -= new GameWorldEvent.EventHandler(_OnSceneLoaded);
             GameWorldEvent.SceneDestroyEvent -= new GameWorldEvent.EventHandler(_OnSceneDestroy);
             GameWorldEvent.DebugEvent -= new GameWorldEvent.EventHandler(_OnDebug);            
+            GameWorldEvent.FrameActivateEvent -= new GameWorldEvent.EventHandler(_OnFrameActivate);
             _GameWorldScene = null;
         }
 
