@@ -107,6 +107,7 @@ namespace Tests.GameDesignerToolsHelper
         [InlineData("select * from [item]", "item")]
         [InlineData("select * from item where id = 1", "item")]
         [InlineData("select * from [my item] a", "my")]
+        [InlineData("SELECT fromID FROM [item]", "item")]
         public void GetTableName_TakesNameAfterFrom(string sql, string tableName)
         {
             Assert.Equal(tableName, m_db.GetTableName(sql));

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 
 namespace GameDesignerToolsHelper.Database
 {
@@ -65,7 +66,7 @@ namespace GameDesignerToolsHelper.Database
         public string GetTableName(string sql)
         {
             //用简单的方式查找
-            string tablename = sql.Substring(sql.IndexOf("from") + 5).TrimStart(new char[] { ' ','['});
+            string tablename = sql.Substring(Regex.Match(sql, @"\bfrom\b", RegexOptions.IgnoreCase).Index + 5).TrimStart(new char[] { ' ','['});
             int idx = tablename.IndexOf(']');
             if (idx == -1)
             {
