@@ -87,6 +87,8 @@ namespace Tests.GameDesignerToolsHelper
         public void SqlServerToMySql_CopiesTablesWithColumnsKeysAndRows()
         {
             SqlServerSource("gdth15_src").Uninit();
+            //无主键的表只插入行，其后的表照常复制
+            Tests.SqlServerStandIn.Execute("gdth15_src", "create table bag (id int, name nvarchar(50)); insert into bag values (1, N'袋'), (1, N'袋')");
             m_db.ExecuteCmd("drop database if exists gdth15_copy");
             m_db.ExecuteCmd("create database gdth15_copy");
             string conn = Environment.GetEnvironmentVariable("GDTH_MYSQL").TrimEnd(';');
@@ -95,10 +97,11 @@ namespace Tests.GameDesignerToolsHelper
             copy.SetDesDatabase(conn + ";Database=gdth15_copy;");
             copy.Transition();
             DataTable columns = m_db.GetDataTable("select table_name, column_name, column_type, column_key, extra from information_schema.columns where table_schema = 'gdth15_copy' order by table_name, ordinal_position");
-            Assert.Equal(new[] { "item.id int(11) PRI ", "item.name varchar(50)  ", "item.rare bit(1)  ", "item.added datetime  ", "note.id int(11) PRI auto_increment", "note.body text  ", "note.icon mediumblob  " },
+            Assert.Equal(new[] { "bag.id int(11)  ", "bag.name varchar(50)  ", "item.id int(11) PRI ", "item.name varchar(50)  ", "item.rare bit(1)  ", "item.added datetime  ", "note.id int(11) PRI auto_increment", "note.body text  ", "note.icon mediumblob  " },
                 columns.Rows.Cast<DataRow>().Select(r => $"{r[0]}.{r[1]} {r[2]} {r[3]} {r[4]}"));
             DataTable items = m_db.GetDataTable("select * from gdth15_copy.item order by id");
             Assert.Equal(new object[] { 1, "剑", 1UL, new DateTime(2026, 1, 2, 3, 4, 5) }, items.Rows[0].ItemArray);
+            Assert.Equal(2, m_db.GetDataTable("select * from gdth15_copy.bag").Rows.Count);
             Assert.Equal(new object[] { "长文", "x" }, m_db.GetDataTable("select body from gdth15_copy.note order by id").Rows.Cast<DataRow>().Select(r => r[0]));
         }
 

@@ -88,8 +88,15 @@ namespace GameDesignerToolsHelper.Database
                 updateAdapater.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                 //自动匹配出需要的命令
                 MySqlCommandBuilder autoCmdBuilder = new MySqlCommandBuilder(updateAdapater);
-                updateAdapater.UpdateCommand = autoCmdBuilder.GetUpdateCommand();
-                updateAdapater.DeleteCommand = autoCmdBuilder.GetDeleteCommand();
+                try
+                {
+                    updateAdapater.UpdateCommand = autoCmdBuilder.GetUpdateCommand();
+                    updateAdapater.DeleteCommand = autoCmdBuilder.GetDeleteCommand();
+                }
+                catch (InvalidOperationException)
+                {
+                    //表没有主键时无法生成更新和删除命令，只做插入
+                }
                 updateAdapater.InsertCommand = autoCmdBuilder.GetInsertCommand();
                 retValue = updateAdapater.Update(dt);
                 dt.AcceptChanges();
