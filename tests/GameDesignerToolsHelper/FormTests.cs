@@ -179,6 +179,13 @@ namespace Tests.GameDesignerToolsHelper
                 form => { Find<CheckedListBox>(form).SetItemChecked(1, false); Click(form, "导出"); });
             Assert.Equal("中文", File.ReadAllText(Path.Combine(dir, "sub/a.lua"), System.Text.Encoding.Unicode));
             Assert.False(File.Exists(Path.Combine(dir, "b.lua")));
+
+            // no directory typed: the file goes to the current directory
+            string name = "gdth_export_" + Guid.NewGuid().ToString("N") + ".lua";
+            Dialog(() => { FormManager.ShowExportFileForm(new List<ExportFileItem> { new ExportFileItem { FileName = name, Content = "c" } }, "", 2); return true; },
+                form => Click(form, "导出"));
+            Assert.Equal("c", File.ReadAllText(name, System.Text.Encoding.Unicode));
+            File.Delete(name);
         }
 
         [Fact]

@@ -35,7 +35,8 @@ namespace GameDesignerToolsHelper.Forms
             foreach (ExportFileItem item in m_fileListBox.CheckedItems)
             {
                 string filePath = Path.Combine(m_directoryTextBox.Text, item.FileName);
-                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+                string directoryPath = Path.GetDirectoryName(filePath);
+                if (!string.IsNullOrEmpty(directoryPath)) Directory.CreateDirectory(directoryPath);
                 File.WriteAllText(filePath, item.Content, encoding);
             }
         }
