@@ -17,8 +17,10 @@ namespace Tests.GameDesignerToolsHelper
         [Fact]
         public void MergeColor_BlendsEveryPixel()
         {
-            var merged = (Bitmap)GraphManager.MergeColor(NewBitmap(Color.Blue), Color.Red, 0.5);
+            var blue = NewBitmap(Color.Blue);
+            var merged = (Bitmap)GraphManager.MergeColor(blue, Color.Red, 0.5);
             Assert.Equal(Color.FromArgb(255, 127, 0, 127).ToArgb(), merged.GetPixel(3, 1).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), blue.GetPixel(3, 1).ToArgb());
             Assert.Null(GraphManager.MergeColor(NewBitmap(Color.Blue), Color.Red, 1.5));
         }
 

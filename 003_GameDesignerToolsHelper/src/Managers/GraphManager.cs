@@ -22,6 +22,7 @@ namespace GameDesignerToolsHelper.Managers
 			if (originBmp == null) return null;
 
 			var newBmp = FormatImage(originBmp);
+			if (ReferenceEquals(newBmp, originBmp)) newBmp = new Bitmap(originBmp);
 			UpdateImageData(newBmp, MergeImageColor, newColor, opacity);
 			return newBmp;
 		}
