@@ -32,6 +32,10 @@ namespace Tests.GameDesignerToolsHelper
             Assert.Contains("第一次提交", SvnManager.GetSVNLog(root, file, DateTime.Today, DateTime.Today.AddDays(2)));
             Assert.Equal(new[] { "a.txt" }, SvnManager.GetSVNFileAndDirectoryList(root, "file://" + repo));
             Assert.Equal("", SvnManager.GetFileStatus(Path.Combine(root, "none"), file));
+            // no svn program found: the file is kept, not deleted for an update that cannot run
+            SvnManager.UpdateAndRevertFileProc(Path.Combine(root, "none"), file);
+            SvnManager.UpdateAndRevertFile(Path.Combine(root, "none"), file);
+            Assert.Equal("one", File.ReadAllText(file));
         }
     }
 }

@@ -25,7 +25,7 @@ namespace GameDesignerToolsHelper.Managers
                 return "";
             }
 
-            var svnApplicationPath = GetRecommendSVNApplicationPath(toolRootDirectory);
+            var svnApplicationPath = GetSVNApplicationPathFromAll(toolRootDirectory);
             if (string.IsNullOrEmpty(svnApplicationPath) || !File.Exists(svnApplicationPath))
             {
                 return "";
@@ -114,6 +114,12 @@ namespace GameDesignerToolsHelper.Managers
         /// </summary>
         public static string UpdateAndRevertFileProc(string toolRootDirectory, string path)
         {
+            var svnApplicationPath = GetSVNApplicationPath(toolRootDirectory);
+            if (string.IsNullOrEmpty(svnApplicationPath) || !File.Exists(svnApplicationPath))
+            {
+                return "";
+            }
+
             Helper.TryDelteFile(path);
             return UpdateFileByProc(toolRootDirectory, path);
         }
@@ -123,6 +129,12 @@ namespace GameDesignerToolsHelper.Managers
         /// </summary>
         public static string UpdateAndRevertFile(string toolRootDirectory, string path)
         {
+            var svnApplicationPath = GetSVNApplicationPathFromAll(toolRootDirectory);
+            if (string.IsNullOrEmpty(svnApplicationPath) || !File.Exists(svnApplicationPath))
+            {
+                return "";
+            }
+
             Helper.TryDelteFile(path);
             StringBuilder msgBuilder = new StringBuilder();
 
