@@ -135,7 +135,7 @@ namespace GameObject
                     {
                         for (var i = 0; i < build.Count - 1; i++)
                         {
-                            var pos = ran.Next(i, build.Count - 1);
+                            var pos = ran.Next(i, build.Count);
                             NpcPosition temp = build[i];
                             build[i] = build[pos];
                             build[pos] = temp;
