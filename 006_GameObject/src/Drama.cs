@@ -172,7 +172,7 @@ namespace GameObject
                 if (this.currentCD > 0) //CD中
                 {
                     long currentTime = GameWorldEvent.GetElapsedMilliseconds();
-                    if (currentTime > this.tempCD)
+                    if (currentTime >= this.tempCD)
                     {
                         this.currentCD -= (currentTime - this.tempCD);
                     }
@@ -233,7 +233,7 @@ namespace GameObject
                                         kvp.Value.npc.bAppearIn = false;
                                         kvp.Value.npc = null;
                                     }
-                                    else
+                                    else if (kvp.Value.npc != null)
                                     {
                                         bEnd = false;
                                     }
