@@ -528,7 +528,7 @@ namespace GameObject
               result = false;
           }
 
-          if (result)
+          if (result && !complete)
           {
             complete = true;
           }
