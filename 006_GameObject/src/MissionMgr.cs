@@ -342,7 +342,26 @@ namespace GameObject
       catch (Exception e)
       {
         Debug.Output(e.ToString());
+        RemoveMissionTargets(killMissionList, mission.templateID);
+        RemoveMissionTargets(itemMissionList, mission.templateID);
+        RemoveMissionTargets(talkMissionList, mission.templateID);
         return false;
+      }
+    }
+
+    private void RemoveMissionTargets(System.Collections.Generic.Dictionary<int, MissionTarget> list, int templateID)
+    {
+      System.Collections.Generic.List<int> keys = new System.Collections.Generic.List<int>();
+      foreach (var pair in list)
+      {
+        if (pair.Value.missionTemplateID == templateID)
+        {
+          keys.Add(pair.Key);
+        }
+      }
+      foreach (int key in keys)
+      {
+        list.Remove(key);
       }
     }
   }
