@@ -180,7 +180,7 @@ namespace GameObject
                 nextHitPos.Y = (lastHitHeight + nextHitHeight) * 0.5f;
                 nextHitPos.Z = origin.Z;
 
-                RayCastHit resultHit = GameWorld.Instance.RayCastSingle(nextHitPos, dir, 75f);
+                RayCastHit resultHit = GameWorld.Instance.RayCastSingle(nextHitPos, dir, extraDetectLength);
                 // 上一层命中
                 if (resultHit != null)
                 {
@@ -230,6 +230,7 @@ namespace GameObject
                 outlineSeg.normal = point1Normal + point2Normal;
                 outlineSeg.normal.Normalize();
                 Vector3 verticalDir = outlineSeg.point2 - outlineSeg.point1;
+                verticalDir.Normalize();
                 outlineSeg.cosSegmentAngle = Vector3.Dot(new Vector3(0,1,0), verticalDir);
                 outlineSegments.Add(outlineSeg);
             }
