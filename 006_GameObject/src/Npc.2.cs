@@ -263,6 +263,7 @@ namespace GameObject
         List<RefreshPos> RefreshPosList = new List<RefreshPos>();
         private static Table templateList = null;
         private static Table tabAnimationSetName2Index = null;
+        private static string tabAnimationSetName2IndexFile = null;
 
         public int currentTargetDistance = 100000;
         public int currentRingDistance = 100000;
@@ -455,9 +456,10 @@ namespace GameObject
                             const string nmbSuffix = ".nmb";
                             string animNetworkFile = kvMorpheme.GetString("network");
                             string animSetIndexTableFile = animNetworkFile.Replace(nmbSuffix, "_Library.json");
-                            if (tabAnimationSetName2Index == null)
+                            if (tabAnimationSetName2Index == null || tabAnimationSetName2IndexFile != animSetIndexTableFile)
                             {
                                 tabAnimationSetName2Index = new Table(Environment.CurrentDirectory + "\\" + animSetIndexTableFile);
+                                tabAnimationSetName2IndexFile = animSetIndexTableFile;
                             }
 
                             if (!kvMorpheme.Has("activeAnimSetIndex"))
@@ -1422,7 +1424,7 @@ namespace GameObject
                 }
             }
 
-            if (skill == null) return -1;
+            if (skill == null || nIndex < 0) return -1;
 
             int currentcd = skill.GetInteger("currentCD");
             return currentcd;
@@ -1814,9 +1816,9 @@ namespace GameObject
             bool block = false;
             bool leftBlock = false;
             bool rightBlock = false;
-            Vector3 queryLeft = GameWorld.Instance.RayQuery2(Position, leftDirection, 1500, false, out block);
-            Vector3 queryRight = GameWorld.Instance.RayQuery2(Position, rightDirection, 1500, false, out leftBlock);
-            Vector3 queryStraight = GameWorld.Instance.RayQuery2(Position, Direction, 1500, false, out rightBlock);
+            Vector3 queryLeft = GameWorld.Instance.RayQuery2(Position, leftDirection, 1500, false, out leftBlock);
+            Vector3 queryRight = GameWorld.Instance.RayQuery2(Position, rightDirection, 1500, false, out rightBlock);
+            Vector3 queryStraight = GameWorld.Instance.RayQuery2(Position, Direction, 1500, false, out block);
             if (block == false)
             {
                 return MoveAngle.Front;
@@ -2091,6 +2093,8 @@ namespace GameObject
             Vector3 pos;
             if (SceneMgr.GetInstance().GetPointPostion(index, out pos))
             {
+                if (GetPointDistance(pos) <= maxDistance)
+                    return MoveToPoint(pos, false);
                 if (!GetNavigateDestination(pos))
                 {
                     StartNavigate(pos, true);
@@ -2244,7 +2248,7 @@ namespace GameObject
             Vector3 position = kvNavigation.GetFloat3(currentWaypoints);
             if (currentWaypoints < maxWaypoints - 1)
             {
-                while (GetPointDistance2D(position) < minNavDistance)
+                while (currentWaypoints < maxWaypoints - 1 && GetPointDistance2D(position) < minNavDistance)
                 {
                     currentWaypoints++;
                     position = kvNavigation.GetFloat3(currentWaypoints);
