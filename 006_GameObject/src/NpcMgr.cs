@@ -82,6 +82,8 @@ namespace GameObject
                     {
                         if (_nickNameList.ContainsKey(nickName))
                         {
+                            _npcList.Remove(npc.ID);
+                            npc.Destroy();
                             throw new Exception("Npc nickName fail ! templateID : "
                               + _templateID.ToString() + " - nickName : " + nickName);
                         }
@@ -281,6 +283,7 @@ namespace GameObject
                 }
 
                 _npcList.Clear();
+                _scneNpcList.Clear();
                 _passersNpcList.Clear();
                 _actorNpcList.Clear();
                 _nickNameList.Clear();
@@ -302,6 +305,8 @@ namespace GameObject
                 {
                     Npc _npc = _npcList[_ID];
                     if (_actorNpcList.ContainsKey(_npc.Job)) _actorNpcList[_npc.Job].actorList.Remove(_ID);
+                    foreach (string key in _nickNameList.Where(kv => kv.Value == _npc).Select(kv => kv.Key).ToList()) _nickNameList.Remove(key);
+                    foreach (List<Npc> teamNpcs in _teamList.Values) teamNpcs.Remove(_npc);
                     _npcList.Remove(_ID);
                     _npc.Destroy();
                 }
@@ -540,7 +545,8 @@ namespace GameObject
                 Vector3 pos = SceneMgr.GetInstance().GetPlayer().Position;
                 foreach (Npc npc in GetAllNpc())
                 {
-                    if (SceneMgr.GetInstance().IsPointInCircularSector(pos.X, pos.Z, 1, 1, (float)radius * radius, alpha, npc.Position.X, npc.Position.Z))
+                    var dirVec = ScriptCommon.CustomFunction.Angel2Point(direction, 1);
+                    if (SceneMgr.GetInstance().IsPointInCircularSector(pos.X, pos.Z, dirVec.X, dirVec.Y, (float)radius * radius, alpha, npc.Position.X, npc.Position.Z))
                     {
                         list.Add(npc);
                     }
