@@ -5026,7 +5026,7 @@ namespace GameObject
                 return true;
             else if (_fightingRing >= ringNpcList.Count || _fightingRing < 0)
             {
-                for (int i = 0; i < _fightingRing; i++)
+                for (int i = 0; i < ringNpcList.Count; i++)
                 {
                     if (!CheckRingList(ringNpcList[i], aNpc))
                         return false;
@@ -5035,14 +5035,12 @@ namespace GameObject
             }
             else
             {
-                for (int i = 0; i < _fightingRing - 1; i++)
+                for (int i = 0; i < _fightingRing; i++)
                 {
                     if (!CheckRingList(ringNpcList[i], aNpc))
                         return false;
-                    else
-                        return true;
                 }
-                return false;
+                return true;
             }
         }
 
@@ -5649,7 +5647,7 @@ namespace GameObject
             if (eDefenceState == DefenceStates.DS_Parry)
                 SceneMgr.GetInstance().CreateEffect(ID, (uint)skillState.ParryEffectID, "", m_HitArgs.v3CollisionPos, new Mathematics.Vector3(0, 0, 0), skillState.ParryEffectScale, 0);
 
-            if (eDefenceState == DefenceStates.DS_Perfect_Parry)
+            else if (eDefenceState == DefenceStates.DS_Perfect_Parry)
                     SceneMgr.GetInstance().CreateEffect(ID, (uint)skillState.PerfectParryEffectID, "", m_HitArgs.v3CollisionPos, new Mathematics.Vector3(0, 0, 0), skillState.PerfectParryEffectScale, 0);
             else
                 SceneMgr.GetInstance().CreateEffect(ID, (uint)skillState.BlockEffectID, "", m_HitArgs.v3CollisionPos, new Mathematics.Vector3(0, 0, 0), skillState.BlockEffectScale, 0);
