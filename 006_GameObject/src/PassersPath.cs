@@ -213,6 +213,8 @@ namespace GameObject
                 else
                 {
                     //有终止信息则继续递归查找，将查询的下一个点作为当前节点，以获取不终止的节点
+                    if (LoopsWithoutBranch(current, nextList[0]))
+                        return nextList[0];
                     return GetNextPathCount(current, nextList[0], end);
                 }
             }
@@ -259,6 +261,30 @@ namespace GameObject
             }
             else
                 return -1;
+        }
+
+        /// <summary>
+        /// 判断从指定节点起的无分支路线是否成环
+        /// </summary>
+        private bool LoopsWithoutBranch(int before, int current)
+        {
+            HashSet<KeyValuePair<int, int>> visited = new HashSet<KeyValuePair<int, int>>();
+            while (visited.Add(new KeyValuePair<int, int>(before, current)))
+            {
+                PathPoint point = GetPathPoint(current);
+                if (point == null)
+                    return false;
+                int next = -1, count = 0;
+                foreach (int key in point.pathAngleList.Keys)
+                {
+                    if (key != before) { next = key; count++; }
+                }
+                if (count != 1)
+                    return false;
+                before = current;
+                current = next;
+            }
+            return true;
         }
 
         /// <summary>
