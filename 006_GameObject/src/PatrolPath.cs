@@ -85,7 +85,9 @@ namespace GameObject
                 Npc headNpc = NpcMgr.GetInstance().GetNpc(teamMember[0]);
                 if (headNpc != null)
                 {
-                    Vector3 beforePoint = patrolPathList[GetBeforPatrolPathPoint()];
+                    int beforeIndex = GetBeforPatrolPathPoint();
+                    beforeIndex = beforeIndex < 0 ? 0 : (beforeIndex >= patrolPathList.Count ? patrolPathList.Count - 1 : beforeIndex);
+                    Vector3 beforePoint = patrolPathList[beforeIndex];
                     Vector2 teamPos = teamPosition[teamPoint];
                     if (bTurnBack && bBack)
                     {
