@@ -921,7 +921,7 @@ namespace GameObject
                     return;
 
                 Npc target = this.SearchTarget(this.AttackDistance, this.PursuedDistance, this.DetectionDegree, 0);
-                if (targetID != 0)
+                if (target != null)
                 {
                     int distance = GetPointDistance(target.Position);
 
