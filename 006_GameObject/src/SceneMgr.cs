@@ -274,7 +274,7 @@ namespace GameObject
                         {
                             _time.Set("hour", 0);
                             int week = _time.GetInteger("week");
-                            if(week < 7)
+                            if(week < 6)
                             {
                                 week++;
                                 _time.Set("week", week);
