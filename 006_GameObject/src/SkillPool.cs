@@ -187,7 +187,12 @@ namespace GameObject
                 return false;
             }
 
-            int nNewPoolIndex = m_dicRingID2PoolIndex[nRingType];
+            int nNewPoolIndex;
+            if (!m_dicRingID2PoolIndex.TryGetValue(nRingType, out nNewPoolIndex))
+            {
+                Debug.Output("[Error]There is no pool for Ring Type = " + nRingType);
+                return false;
+            }
             if (nNewPoolIndex != nPoolIndex)
             {
                 nPoolIndex = nNewPoolIndex;
@@ -249,13 +254,13 @@ namespace GameObject
 
                 List<int> listValidWeight = new List<int>();
                 List<SkillQueueElem> listCountNumber = m_dicSlotQueue[nSlotID];
-                foreach (SkillQueueElem elem in listCountNumber)
+                for (int k = 0; k < listCountNumber.Count; ++k)
                 {
-                    if (HasValidSkillID(nRingType, ref tabQueue))
-                        listValidWeight.Add(elem.nWeight);
+                    Table tabSkillGroup = tabQueue.GetTable(k.ToString());
+                    listValidWeight.Add(tabSkillGroup != null && HasValidSkillInGroup(nRingType, tabSkillGroup) ? listCountNumber[k].nWeight : 0);
                 }
 
-                if (listValidWeight.Count <= 0)
+                if (listValidWeight.Sum() <= 0)
                 {
                     Debug.Output("[Error]No valid skill! ");
                     return false;
@@ -353,6 +358,23 @@ namespace GameObject
                 n -= listNumber[i];
             }
             return index;
+        }
+
+        private bool HasValidSkillInGroup(int nRingType, Table tabSkillGroup)
+        {
+            Npc npc = SceneMgr.GetInstance().GetNpc(m_id);
+            if (npc == null)
+                return false;
+
+            uint uCount = tabSkillGroup.GetCount();
+            for (int j = 0; j < uCount; ++j)
+            {
+                Table tabSkill = tabSkillGroup.GetTable(j.ToString());
+                if (tabSkill != null && npc.GetRingSkillCurrentCD(nRingType, tabSkill.GetInteger("SkillID")) <= 0)
+                    return true;
+            }
+
+            return false;
         }
 
         private bool HasValidSkillID(int nRingType, ref Table tabQueue)
