@@ -27,10 +27,11 @@ namespace GameEvent
 				{
 					return 1;
 				}
-				else
+				else if(priority < b.priority)
 				{
 					return -1;
 				}
+				return 0;
 			}
 			catch(Exception ex)
 			{
