@@ -913,68 +913,68 @@ public class GameWorldEvent : IAddin
 		{
 			var args = new DebugArgs();
 			args.message = "test";
-			DebugEvent(this, args);
+			if (DebugEvent != null) DebugEvent(this, args);
 		}
 		else if(strEvent.Equals("playerskill"))//测试----------------------
 		{
 			var args = new SkillTestArgs();
 			args.id = Convert.ToInt32(arrArgs[0]);
-			PlayerSkillTest(this, args);
+			if (PlayerSkillTest != null) PlayerSkillTest(this, args);
 		}
 		else if(strEvent.Equals("npcskilllong"))//测试----------------------
 		{
 			var args = new SkillTestArgs();
 			args.id = 0;
-			NpcSkillTest(this, args);
+			if (NpcSkillTest != null) NpcSkillTest(this, args);
 		}
 		else if(strEvent.Equals("npcskillout"))//测试----------------------
 		{
 			var args = new SkillTestArgs();
 			args.id = 1;
-			NpcSkillTest(this, args);
+			if (NpcSkillTest != null) NpcSkillTest(this, args);
 		}		
 		else if(strEvent.Equals("npcskillin"))//测试----------------------
 		{
 			var args = new SkillTestArgs();
 			args.id = 2;
-			NpcSkillTest(this, args);
+			if (NpcSkillTest != null) NpcSkillTest(this, args);
 		}		
 		else if(strEvent.Equals("npcskillclose"))//测试----------------------
 		{
 			var args = new SkillTestArgs();
 			args.id = 3;
-			NpcSkillTest(this, args);
+			if (NpcSkillTest != null) NpcSkillTest(this, args);
 		}		
 		else if(strEvent.Equals("reload"))
 		{
 			var args = new ReloadArgs();
-			ReloadEvent(this, args);
+			if (ReloadEvent != null) ReloadEvent(this, args);
 		}
 		else if (strEvent.Equals("PlayerCreated"))
 		{
 			var args = new PlayerCreatedEventArgs();
 			args.Name = strEvent;
-			PlayerCreatedEvent(this, args);
+			if (PlayerCreatedEvent != null) PlayerCreatedEvent(this, args);
 		}
 		else if (strEvent.Equals("DestroyPlayer"))
 		{
 			var args = new DestroyPlayerEventArgs();
 			args.Name = strEvent;
-			DestroyPlayerEvent(this, args);
+			if (DestroyPlayerEvent != null) DestroyPlayerEvent(this, args);
 		}
 		else if (strEvent.Equals("RemotePlayerCreated"))
 		{
 			var args = new RemotePlayerCreatedEventArgs();
 			args.Name = strEvent;
 			args.ObjectID = Convert.ToUInt64(arrArgs[0]);
-			RemotePlayerCreatedEvent(this, args);
+			if (RemotePlayerCreatedEvent != null) RemotePlayerCreatedEvent(this, args);
 		}
 		else if (strEvent.Equals("DestroyRemotePlayer"))
 		{
 			var args = new DestroyRemotePlayerEventArgs();
 			args.Name = strEvent;
 			args.ObjectID = Convert.ToUInt64(arrArgs[0]);
-			DestroyRemotePlayerEvent(this, args);
+			if (DestroyRemotePlayerEvent != null) DestroyRemotePlayerEvent(this, args);
 		}
 		else if (strEvent.Equals("StarManAnimationFinish"))
 		{
@@ -982,7 +982,7 @@ public class GameWorldEvent : IAddin
 			args.Name = strEvent;
 			args.ObjectID = Convert.ToUInt64(arrArgs[0]);
 			args.AnimationName = Convert.ToString(arrArgs[1]);
-			StarManAnimationFinish(this, args);
+			if (StarManAnimationFinish != null) StarManAnimationFinish(this, args);
 			
 		}else if (strEvent.Equals("ObjectCollisonEvent"))
 		{

@@ -70,5 +70,16 @@ namespace Tests.Core
             object value = t.GetProperty(member)?.GetValue(received) ?? t.GetField(member).GetValue(received);
             Assert.Equal(expected, member + "=" + Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
         }
+
+        [Theory]
+        [MemberData(nameof(Events))]
+        public void EngineEventWithNoSubscriberIsIgnored(string name, string eventField, string expected, object[] args)
+        {
+            FieldInfo field = typeof(GameWorldEvent).GetField(eventField, BindingFlags.Public | BindingFlags.Static);
+            object old = field.GetValue(null);
+            field.SetValue(null, null);
+            try { new GameWorldEvent().FireEvent(name, args); }
+            finally { field.SetValue(null, old); }
+        }
     }
 }
