@@ -12,6 +12,7 @@ namespace Script
     public class PluginMgr
     {
         private List<IPlugin> m_plugins = new List<IPlugin>();
+        private Dictionary<IPlugin, Task> m_tasks = new Dictionary<IPlugin, Task>();
         public bool Load()
         {
             var files = findPlugins();
@@ -61,6 +62,7 @@ namespace Script
             foreach(var plugin in m_plugins)
             {
                 var task = new Task(()=>{plugin.Load();});
+                m_tasks[plugin] = task;
                 task.Start();
             }
 
@@ -71,10 +73,17 @@ namespace Script
         {
             foreach(var plugin in m_plugins)
             {
+                Task last;
+                if (m_tasks.TryGetValue(plugin, out last))
+                {
+                    last.ContinueWith(t => { plugin.Unload(); });
+                    continue;
+                }
                 var task = new Task(()=>{plugin.Unload();});
                 task.Start();
             }
             m_plugins.Clear();
+            m_tasks.Clear();
             return true;
         }
 
@@ -82,7 +91,13 @@ namespace Script
         {
             foreach(var plugin in m_plugins)
             {
+                Task last;
+                if (m_tasks.TryGetValue(plugin, out last) && !last.IsCompleted)
+                {
+                    continue;
+                }
                 var task = new Task(()=>{plugin.Update();});
+                m_tasks[plugin] = task;
                 task.Start();
             }
         }

@@ -69,6 +69,31 @@ public class FramePlugin : ScriptPlugin.IPlugin
         }
 
         [Fact]
+        public void PluginIsUpdatedAfterItsLoadOneUpdateAtATime()
+        {
+            string output = Host.RunWithPlugin(@"
+using System.Threading;
+public class SlowPlugin : ScriptPlugin.IPlugin
+{
+    bool m_loaded;
+    int m_active, m_updates;
+    public bool Load() { Thread.Sleep(200); m_loaded = true; return true; }
+    public bool Unload() { Script.Debug.Output(""slow plugin updated "" + m_updates); return true; }
+    public void Update()
+    {
+        if (!m_loaded) Script.Debug.Output(""update before load"");
+        if (Interlocked.Increment(ref m_active) > 1) Script.Debug.Output(""updates overlap"");
+        Thread.Sleep(100);
+        m_updates++;
+        Interlocked.Decrement(ref m_active);
+    }
+}", "frames 20");
+            Assert.DoesNotContain("update before load", output);
+            Assert.DoesNotContain("updates overlap", output);
+            Assert.Matches(@"slow plugin updated [1-9]\b", output);
+        }
+
+        [Fact]
         public void AddinThatFailsToLoadIsLoggedAndPluginsStillRunEachFrame()
         {
             string dll = Path.Combine(Host.RunDir, "Script", "AnimationDriver.dll");
