@@ -70,10 +70,13 @@ namespace Script
         }
         public bool Activate(uint uTick)
         {
-            for (int i = 0; i < m_lstScript.Count; ++i)
+            lock (m_lstScript)
             {
-                if (m_lstScript[i].Addin != null)
-                    m_lstScript[i].Addin.Activate();
+                for (int i = 0; i < m_lstScript.Count; ++i)
+                {
+                    if (m_lstScript[i].Addin != null)
+                        m_lstScript[i].Addin.Activate();
+                }
             }
             return true;
         }
@@ -201,7 +204,7 @@ namespace Script
         {
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(strPath, FileMode.Open);
+                System.IO.FileStream fs = new System.IO.FileStream(strPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
                 MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
                 byte[] buff = md5.ComputeHash(fs);
                 fs.Close();
