@@ -105,7 +105,7 @@ namespace TableHelperLibrary
         private DataTable GetLockInfoTable(object[] keys)
         {
             string keyString = GetKeyString(keys);
-            string sql = $"SELECT * FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
+            string sql = $"SELECT * FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString.Replace("'", "''")}'";
             DataTable dt = TableHelper.GetDataTable("sys_lock_row", sql);
             return dt;
         }
@@ -206,7 +206,7 @@ namespace TableHelperLibrary
         {
             if (keys == null || keys.Length == 0) return 0;
             string keyString = GetKeyString(keys);
-            string sql = $"SELECT Version FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
+            string sql = $"SELECT Version FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString.Replace("'", "''")}'";
             object obj = TableHelper.ExecuteCommandWithResult("sys_lock_row", sql);
             int version = Helper.GetDatabaseIntValue(obj, 0);
             return version;
@@ -219,7 +219,7 @@ namespace TableHelperLibrary
         {
             if (keys == null || keys.Length == 0) return "";
             string keyString = GetKeyString(keys);
-            string sql = $"SELECT UserName FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString}'";
+            string sql = $"SELECT UserName FROM {Utils.ApplicationSetting.LockRowInfoTableName} WHERE TableName = '{tableName}' AND KeyString = '{keyString.Replace("'", "''")}'";
             object obj = TableHelper.ExecuteCommandWithResult("sys_lock_row", sql);
             string userName = obj as string ?? "";
             return userName;

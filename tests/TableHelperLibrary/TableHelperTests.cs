@@ -211,6 +211,10 @@ namespace Tests.TableHelperLibrary
             Assert.Equal("PC-ZHANG", lockUserName);
             RowLock.ClearLock(new DateTime(2025, 12, 31), new DateTime(2026, 1, 2));
             Assert.True(new RowLock("npc").Lock(new object[] { 2 }, out lockUserName));
+            // a key with a quote
+            Assert.True(new RowLock("npc").Lock(new object[] { "O'Neil" }, out lockUserName));
+            Assert.Equal(Helper.GetHostName(), rowLock.GetLockUserName(new object[] { "O'Neil" }));
+            Assert.Equal(1, rowLock.GetVersion(new object[] { "O'Neil" }));
         }
 
         [Fact]
