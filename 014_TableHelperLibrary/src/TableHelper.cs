@@ -325,7 +325,7 @@ namespace TableHelperLibrary
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < columnNameGroup.Length; i++)
             {
-                builder.Append($"[{columnNameGroup[i]}] = '{keys[i]}' AND ");
+                builder.Append($"[{columnNameGroup[i]}] = '{EscapeSqlText(Convert.ToString(keys[i]))}' AND ");
             }
             builder.Remove(builder.Length - 5, 5);
             return builder.ToString();
@@ -433,9 +433,9 @@ namespace TableHelperLibrary
             string[] keyColumnNameGroup = GetPrimarykeyColumnName(tableName);
             object[] keys = new object[keyColumnNameGroup.Length];
             int keyIndex = 0;
-            for (int i = 0; i < keys.Length; i++)
+            for (int i = 0; i < fieldNameGroup.Length && keyIndex < keys.Length; i++)
             {
-                if (keyColumnNameGroup[i].ToLower() == fieldNameGroup[keyIndex].ToLower())
+                if (keyColumnNameGroup[keyIndex].ToLower() == fieldNameGroup[i].ToLower())
                 {
                     keys[keyIndex] = fieldValueGroup[i];
                     keyIndex++;
@@ -456,7 +456,7 @@ namespace TableHelperLibrary
             builder.Append(") VALUES (");
             foreach (object fieldValue in fieldValueGroup)
             {
-                builder.Append($"'{fieldValue}', ");
+                builder.Append($"'{EscapeSqlText(Convert.ToString(fieldValue))}', ");
             }
             builder.Remove(builder.Length - 2, 2);
             builder.Append(")");

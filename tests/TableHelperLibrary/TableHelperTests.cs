@@ -159,6 +159,10 @@ namespace Tests.TableHelperLibrary
             // a go batch: split on lines that hold go alone, with either line end
             Assert.Equal(3, _TableHelper.ExecuteCommandWithGo("GameDB15", "UPDATE map SET Name = 'Camp',\r\ngold = 5 WHERE ID = 1\r\ngo\nUPDATE map SET gold = gold + 1\n  GO  \n"));
             Assert.Equal(new object[] { 1, "Camp", 6 }, TableHelper.GetDataTable("map").Rows[0].ItemArray);
+
+            // text with a quote, the key not the first field
+            Assert.Equal(1, TableHelper.InsertRow("npc", new[] { "Name", "ID", "Map" }, new object[] { "O'Neil", 10, 1 }));
+            Assert.Equal(new[] { "10 O'Neil" }, Names(TableHelper.GetDataTable("npc", "ID = 10", "ID")));
         }
 
         [Fact]
@@ -176,6 +180,7 @@ namespace Tests.TableHelperLibrary
 
             // an id that another branch uses is refused
             Assert.Equal("ID在 GameDB15_B 已存在！", Assert.Throws<Exception>(() => TableHelper.InsertRow("npc", new[] { "ID", "Map", "Name" }, new object[] { 3, 1, "x" })).Message);
+            Assert.Equal("ID在 GameDB15_B 已存在！", Assert.Throws<Exception>(() => TableHelper.InsertRow("npc", new[] { "Map", "ID", "Name" }, new object[] { 1, 3, "x" })).Message);
             DataTable npc = TableHelper.GetDataTable("npc");
             npc.Rows.Add(3, 1, "x");
             Assert.Equal(0, PressingOk(() => TableHelper.SaveTable(npc)));
