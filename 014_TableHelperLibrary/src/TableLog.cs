@@ -51,6 +51,7 @@ namespace TableHelperLibrary
             {
                 return false;
             }
+            keyString = keyString.Replace("'", "''");
             string formattedNow = Helper.GetFormattedNow();
             string sqlString = $"UPDATE {Utils.ApplicationSetting.LastEditorTableName} SET UserName = '{hostName}', LogTime = '{formattedNow}' WHERE BranchName = '{databaseName}' AND TableName = '{tableName}' AND RowKey = '{keyString}'";
             if (_TableHelper.ExecuteCommand(TableHelper.LogDatabaseName, sqlString) != 1)
