@@ -280,6 +280,7 @@ namespace TableHelperLibrary
                     {
                         trans.Rollback();
                     }
+                    throw;
                 }
                 finally
                 {

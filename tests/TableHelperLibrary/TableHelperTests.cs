@@ -159,6 +159,9 @@ namespace Tests.TableHelperLibrary
             // a go batch: split on lines that hold go alone, with either line end
             Assert.Equal(3, _TableHelper.ExecuteCommandWithGo("GameDB15", "UPDATE map SET Name = 'Camp',\r\ngold = 5 WHERE ID = 1\r\ngo\nUPDATE map SET gold = gold + 1\n  GO  \n"));
             Assert.Equal(new object[] { 1, "Camp", 6 }, TableHelper.GetDataTable("map").Rows[0].ItemArray);
+            // a batch that fails rolls the others back and reaches the caller
+            Assert.Throws<SqlException>(() => _TableHelper.ExecuteCommandWithGo("GameDB15", "UPDATE map SET gold = 9\ngo\nUPDATE nosuch SET gold = 1"));
+            Assert.Equal(new object[] { 1, "Camp", 6 }, TableHelper.GetDataTable("map").Rows[0].ItemArray);
 
             // text with a quote, the key not the first field
             Assert.Equal(1, TableHelper.InsertRow("npc", new[] { "Name", "ID", "Map" }, new object[] { "O'Neil", 10, 1 }));
