@@ -1,4 +1,4 @@
-// Stands in for the behaviac runtime library (Agent, Workspace, loader base, utilities): written from what 002_behaviac calls.
+// Stands in for the behaviac runtime library (Agent, Workspace, loader base, utilities): written from what BehaviacAI calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the behaviac runtime library (agent meta registry, method/property wrappers, comparers): written from what 002_behaviac calls.
+// Stands in for the behaviac runtime library (agent meta registry, method/property wrappers, comparers): written from what BehaviacAI calls.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Stands in for the behaviac runtime library (tree nodes and their tick rules): written from what 002_behaviac's tree builders use.
+// Stands in for the behaviac runtime library (tree nodes and their tick rules): written from what BehaviacAI's tree builders use.
 using System.Collections.Generic;
 using System.Linq;
 
