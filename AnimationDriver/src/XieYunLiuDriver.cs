@@ -1912,10 +1912,8 @@ namespace AnimationDriver
                     return;
                 }
             }
-            {
-                AnimationProxy.BroadcastMessage(player, "Dodge", AnimationProxy.BroadcastType.Frame, 0);
-                AnimationProxy.SendParam(player, "DodgeDirection", CustomFunction.NormalizeDirection(fDodgeDegree));
-            }
+            AnimationProxy.BroadcastMessage(player, "Dodge", AnimationProxy.BroadcastType.Frame, 0);
+            AnimationProxy.SendParam(player, "DodgeDirection", CustomFunction.NormalizeDirection(fDodgeDegree));
         }
         #endregion
 
