@@ -575,7 +575,7 @@ namespace AnimationDriver
                 else
                 {
                     int directSign2 = diffDirection > 0 ? 1 : -1;
-                    Common.SendParamCutTurnHeading(player, directSign2 * WalkRayCastLength);
+                    Common.SendParamCutTurnHeading(player, directSign2 * 90.0f);
                 }
 
                 if (player.Speed == 0.0f)//异常情况
@@ -1212,7 +1212,7 @@ namespace AnimationDriver
             else
             {
                 float diffDirection = CustomFunction.MinimumDeltaDirection(player.Direction, InputControl.Instance.ExpectDirection);
-                if (Math.Abs(diffDirection) < WalkRayCastLength)
+                if (Math.Abs(diffDirection) < 90f)
                 {
                     AnimationProxy.SendParam(player, "ClimbHeight", 0);
                     if (CanThrough(player, player.ObstacleCheckResult))
@@ -1232,7 +1232,7 @@ namespace AnimationDriver
             {
                 float diffDirection = CustomFunction.MinimumDeltaDirection(CustomFunction.GetYawFromVector(-player.ObstacleCheckResult.normal), InputControl.Instance.ExpectDirection);
                 diffDirection = CustomFunction.NormalizeDirection(diffDirection);
-                if (Math.Abs(diffDirection) < WalkRayCastLength)
+                if (Math.Abs(diffDirection) < 90f)
                 {
                     AnimationProxy.BroadcastMessage(player, "HangBack", AnimationProxy.BroadcastType.Frame, 0);
                 }
@@ -1259,7 +1259,7 @@ namespace AnimationDriver
                 float diffDirection = CustomFunction.MinimumDeltaDirection(player.Direction, InputControl.Instance.ExpectDirection);
                 Common.SendParamHeading(player, 0.0f);
 
-                if (diffDirection > WalkRayCastLength)
+                if (diffDirection > 90f)
                     AnimationProxy.BroadcastMessage(player, "TurnRight", AnimationProxy.BroadcastType.Frame, 0);
                 else if (diffDirection < -90f)
                     AnimationProxy.BroadcastMessage(player, "TurnLeft", AnimationProxy.BroadcastType.Frame, 0);
@@ -1801,9 +1801,9 @@ namespace AnimationDriver
         #region Dodge
         private static float GetDodgeDegree(float fDegree)
         {
-            if (fDegree <= ForwardWalkSlopeAngle || fDegree >= 315)
+            if (fDegree <= 45 || fDegree >= 315)
                 return 0;
-            return ((int)(fDegree + ForwardWalkSlopeAngle) / 90) * WalkRayCastLength;
+            return ((int)(fDegree + 45) / 90) * 90.0f;
         }
 
         public static void UpdateDodgeDirection(Player player)
@@ -1893,7 +1893,7 @@ namespace AnimationDriver
                 if (InputControl.Instance.KeyDirection == InputControl.Direction.Forward)
                     fDodgeDegree = 0.0f;
                 if (InputControl.Instance.KeyDirection == InputControl.Direction.Right)
-                    fDodgeDegree = WalkRayCastLength;
+                    fDodgeDegree = 90.0f;
                 if (InputControl.Instance.KeyDirection == InputControl.Direction.Back)
                     fDodgeDegree = 180.0f;
                 if (InputControl.Instance.KeyDirection == InputControl.Direction.Left)
