@@ -2067,7 +2067,7 @@ namespace behaviac {
 		}
 		public EBTStatus IsPlayer(ulong uObjectID)
 		{
-			if (uObjectID == 1)
+			if (uObjectID == GameObject.Player.playerID)
 			{
 				return EBTStatus.BT_SUCCESS;
 			}
@@ -2295,7 +2295,7 @@ namespace behaviac {
 		}
 		public EBTStatus SendTargetStateMachineRequest(ulong targetID, string request)
 		{
-			if (targetID == 1)
+			if (targetID == GameObject.Player.playerID)
 			{
 				GameObject.Object p = GameObject.SceneMgr.GetInstance().GetPlayer();
 				if(p != null)

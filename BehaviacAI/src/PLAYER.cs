@@ -372,7 +372,7 @@ namespace behaviac
 
 		public EBTStatus SendTargetStateMachineRequest(ulong targetID, string request)
 		{
-			if (targetID == 1)
+			if (targetID == GameObject.Player.playerID)
 			{
                 GameObject.Object _player = GameObject.SceneMgr.GetInstance().GetPlayer();
                 if (_player != null)
@@ -492,7 +492,7 @@ namespace behaviac
             GameWorldEvent.HitArgs hitArgs = (GameWorldEvent.HitArgs)args;
 
             //被击者是本地玩家
-            if (hitArgs.VictimID == 1)
+            if (hitArgs.VictimID == GameObject.Player.playerID)
             {
                 _GameWorldPlayer.m_HitArgs.v3CollisionPos = hitArgs.CollisionPos;
                 FireEvent<ulong, string, int>("SkillHit", hitArgs.AttackerID, hitArgs.SkillAnimation, (int)hitArgs.SkillStateID);
@@ -509,7 +509,7 @@ namespace behaviac
 		{
 			GameWorldEvent.StarManAnimationFinishArgs finishArgs = (GameWorldEvent.StarManAnimationFinishArgs)args;
 
-			if (finishArgs.ObjectID == 1)
+			if (finishArgs.ObjectID == GameObject.Player.playerID)
 			{
 				_GameWorldPlayer.SendStateMachineRequest("Stop");
 			}

@@ -54,7 +54,7 @@ namespace GameLogic
         {
             ScriptEvent.KillArgs arg = (ScriptEvent.KillArgs)args;
 
-            if (arg.KillerObjectID == 1)
+            if (arg.KillerObjectID == Player.playerID)
             {
                 if (arg.DeathObjectID > 1)
                 {

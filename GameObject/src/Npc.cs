@@ -2493,7 +2493,7 @@ namespace GameObject
                 {
                     return false;
                 }
-                if (targetID == 1)//目标竞争圈
+                if (targetID == Player.playerID)//目标竞争圈
                 {
                     Player player = SceneMgr.GetInstance().GetPlayer();
                     if (player != null)
@@ -2552,7 +2552,7 @@ namespace GameObject
                 {
                     return false;
                 }
-                if (targetID == 1)//目标竞争圈
+                if (targetID == Player.playerID)//目标竞争圈
                 {
                     Player player = SceneMgr.GetInstance().GetPlayer();
                     if (player != null)

@@ -4808,7 +4808,7 @@ namespace GameObject
                         GameWorld.Instance.Output(line, 3);
                     }
                 }
-                if (targetID == 1)
+                if (targetID == Player.playerID)
                 {
                     Player player = null;
                     player = SceneMgr.GetInstance().GetPlayer();

@@ -598,7 +598,7 @@ namespace GameObject
         {
             try
             {
-                if (_ID == 1)
+                if (_ID == Player.playerID)
                     return _player;
                 else if (g_npcMgr.GetNpcList().ContainsKey(_ID))
                 {
