@@ -377,37 +377,6 @@ namespace GameObject
             return false;
         }
 
-        private bool HasValidSkillID(int nRingType, ref Table tabQueue)
-        {
-            Npc npc = SceneMgr.GetInstance().GetNpc(m_id);
-            if (npc == null)
-                return false;
-
-            uint uID = tabQueue.GetCount();
-            for (int i = 0; i < uID; ++i)
-            {
-                Table tabSkillGroup = tabQueue.GetTable(i.ToString());
-                if (tabSkillGroup != null)
-                {
-                    uint uGroupCount = tabSkillGroup.GetCount();
-                    for (int j = 0; j < uGroupCount; ++j)
-                    {
-                        Table tabSkill = tabSkillGroup.GetTable(j.ToString());
-                        if ( tabSkill != null )
-                        {
-                            int nSkillID = tabSkill.GetInteger("SkillID");
-                            int nCoolDown = npc.GetRingSkillCurrentCD(nRingType, nSkillID);
-                            if (nCoolDown <= 0)
-                                return true;
-                        }                        
-                    }
-                }
-                
-            }
-
-            return false;
-        }
-
         public bool TestGetNextSkill()
         {
             Random rand = new Random();
