@@ -543,9 +543,9 @@ namespace GameObject
             {
                 List<Npc> list = new List<Npc>();
                 Vector3 pos = SceneMgr.GetInstance().GetPlayer().Position;
+                var dirVec = ScriptCommon.CustomFunction.Angel2Point(direction, 1);
                 foreach (Npc npc in GetAllNpc())
                 {
-                    var dirVec = ScriptCommon.CustomFunction.Angel2Point(direction, 1);
                     if (SceneMgr.GetInstance().IsPointInCircularSector(pos.X, pos.Z, dirVec.X, dirVec.Y, (float)radius * radius, alpha, npc.Position.X, npc.Position.Z))
                     {
                         list.Add(npc);
