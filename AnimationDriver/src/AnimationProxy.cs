@@ -35,7 +35,7 @@ namespace AnimationDriver
 
             table.Set("broadcastMessageName", message);
             table.Set("broadcastMessageType", (int)type);
-            table.Set("broadcastMessage", extraParameter);
+            table.Set("broadcastMessageExtraParameter", extraParameter);
             table.Clear("broadcastMessage");
             table.Set("broadcastMessage", 1);
         }

@@ -4569,7 +4569,7 @@ namespace GameObject
 
             morpheme.Set("broadcastMessageName", message);
             morpheme.Set("broadcastMessageType", (int)type);
-            morpheme.Set("broadcastMessage", extraParameter);
+            morpheme.Set("broadcastMessageExtraParameter", extraParameter);
             morpheme.Clear("broadcastMessage");
             morpheme.Set("broadcastMessage", 1);
         }

@@ -17,10 +17,10 @@ namespace Tests.AnimationDriver
                 "fire AnimationDriverScript {npc} FightingNpcDriver OnBlockEnter 2\ndump {npc}\n" +
                 "fire InputState 4 false\nfire InputState 0 true\nfire AnimationDriverScript 1 UGCCharacterDirver OnIdleExecute 0\ndump 1");
             string[] player = Actors.Dumps(output, "1");
-            Assert.Contains("morpheme={broadcastMessageName=Jump, broadcastMessageType=1, broadcastMessage=1}", player[0]);
+            Assert.Contains("morpheme={broadcastMessageName=Jump, broadcastMessageType=1, broadcastMessageExtraParameter=0, broadcastMessage=1}", player[0]);
             Assert.Contains("sendParamName=ControlParameters|BlockButtonDown, sendParamValue=1", Actors.Dumps(output, Actors.Npc(output))[0]);
             Assert.Contains("SetDefenceState-----------:DS_Block", output);
-            Assert.Contains("broadcastMessageName=Forward, broadcastMessageType=1, sendParamName=ControlParameters|Speed, sendParamValue=1", player[1]);
+            Assert.Contains("broadcastMessageName=Forward, broadcastMessageType=1, broadcastMessageExtraParameter=0, sendParamName=ControlParameters|Speed, sendParamValue=1", player[1]);
         }
 
         [Fact]
@@ -88,6 +88,7 @@ namespace Tests.AnimationDriver
             string player = Actors.Dumps(output, "1")[0];
             Assert.Contains("direction=354}", player);
             Assert.Contains("sendParamName=ControlParameters|BlockDirection, sendParamValue=270,", player);
+            Assert.Contains("broadcastMessageName=CounterAttack, broadcastMessageType=2, broadcastMessageExtraParameter=200, broadcastMessage=1", player);
         }
 
         [Fact]
