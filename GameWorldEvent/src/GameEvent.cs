@@ -70,7 +70,7 @@ namespace GameEvent
 			if(currentEventList.Count > 0)
 			{
 				currentEventList.Sort();
-				currentEventList.RemoveAt(0);
+				currentEventList.RemoveAt(currentEventList.Count - 1);
 				return true;
 			}
 			else
@@ -90,7 +90,7 @@ namespace GameEvent
 			if(currentEventList.Count > 0)
 			{
 				currentEventList.Sort();
-				return currentEventList[0];
+				return currentEventList[currentEventList.Count - 1];
 			}
 			else
 			{

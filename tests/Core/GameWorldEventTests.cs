@@ -71,6 +71,18 @@ namespace Tests.Core
             Assert.Equal(expected, member + "=" + Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        [Fact]
+        public void BehaviorEventsAreTakenAndCompletedHighestPriorityFirst()
+        {
+            BehaviorEventList events = new BehaviorEventList();
+            events.AddEvent(new BehaviorEvent("chat", BrhaviorEventPriority.Daily));
+            events.AddEvent(new BehaviorEvent("fight", BrhaviorEventPriority.Priority));
+            events.AddEvent(new BehaviorEvent("flee", BrhaviorEventPriority.Urgent));
+            Assert.Equal("fight", events.GetEvent().type);
+            Assert.True(events.CompleteHighestPriorityEvent());
+            Assert.Equal("flee", events.GetEvent().type);
+        }
+
         [Theory]
         [MemberData(nameof(Events))]
         public void EngineEventWithNoSubscriberIsIgnored(string name, string eventField, string expected, object[] args)
