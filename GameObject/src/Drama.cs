@@ -260,8 +260,9 @@ namespace GameObject
                                 }
 
                                 List<DramaAction> actionList = timeLine.actionList;
-                                foreach (DramaAction dramaAction in actionList)
+                                foreach (DramaAction timeLineAction in actionList)
                                 {
+                                    DramaAction dramaAction = new DramaAction(timeLineAction.playerID, timeLineAction.position, timeLineAction.lookat, timeLineAction.turnto, timeLineAction.message, timeLineAction.type, timeLineAction.pickTempdateID); //本次演出的副本，跳过的步骤不影响以后的演出
                                     if (this.jobNeeds.ContainsKey(dramaAction.playerID))
                                     {
                                         Npc npc = this.jobNeeds[dramaAction.playerID].npc;

@@ -635,6 +635,16 @@ namespace GameObject
 
                 GameWorld.Instance.DestroyObject(kvTable);
                 GameWorld.Instance.DestroyObject(CollisionTable);
+                GameWorld.Instance.DestroyLine(debugLineA);
+                GameWorld.Instance.DestroyLine(debugLineB);
+                GameWorld.Instance.DestroyLine(debugLookAtLine);
+                foreach (int line in targetListLine) GameWorld.Instance.DestroyLine(line);
+                foreach (int point in targetListPoint) GameWorld.Instance.DestroyPoint(point);
+                GameWorld.Instance.DestroyLine(debugCheckRay);
+                GameWorld.Instance.DestroyLine(debugPPLine);
+                GameWorld.Instance.DestroyPoint(debugPPPoint);
+                GameWorld.Instance.DestroyPoint(anchorListPoint);
+                GameWorld.Instance.DestroyPoint(debugPointID);
                 kvSkill = null;
                 kvTable = null;
             }

@@ -282,8 +282,14 @@ namespace GameObject
                     scenenpc.Destroy();
                 }
 
+                foreach (OnlyAI ai in _aiList.Values)
+                {
+                    ai.Destroy();
+                }
+
                 _npcList.Clear();
                 _scneNpcList.Clear();
+                _aiList.Clear();
                 _passersNpcList.Clear();
                 _actorNpcList.Clear();
                 _nickNameList.Clear();

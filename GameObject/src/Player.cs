@@ -351,6 +351,10 @@ namespace GameObject
             GameWorld.Instance.DestroyPoint(debugPointID);
             GameWorld.Instance.DestroyLine(debugLineA);
             GameWorld.Instance.DestroyLine(debugLineB);
+            GameWorld.Instance.DestroyLine(debugLookAtLine);
+            foreach (int line in targetListLine) GameWorld.Instance.DestroyLine(line);
+            foreach (int point in targetListPoint) GameWorld.Instance.DestroyPoint(point);
+            GameWorld.Instance.DestroyPoint(debugPointGrass);
             ScriptEvent.StoreQinggongTableEvent -= new ScriptEvent.EventHandler(OnStoreQingGongTable);
             GameWorldEvent.RayHitFromScreenEvent -= new GameWorldEvent.EventHandler(OnRayHitFromScreenEvent);
             GameWorldEvent.BlendShapeTest -= new GameWorldEvent.EventHandler(OnBlendShapeTest);

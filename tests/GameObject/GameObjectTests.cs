@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -39,6 +41,9 @@ public class JobPlugin : ScriptPlugin.IPlugin
             Assert.Contains("[UI] S2UI_OnPlayerCreated {X=100, Y=0, Z=100", output);
             Assert.Contains("player 1 rings 2 balance 10 sound 3 skills TrueTrue", output);
             Assert.Contains("player gone True", output);
+            string[] created = Regex.Matches(output, @"\[Engine\] Create((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray();
+            Assert.NotEmpty(created);
+            Assert.Equal(created, Regex.Matches(output, @"\[Engine\] Destroy((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray());
         }
 
         [Fact]
@@ -79,6 +84,7 @@ public class JobPlugin : ScriptPlugin.IPlugin
         {
             string output = Run("fire test", @"
         int before = sm.GetAllNpc().Count;
+        Console.WriteLine(""npcs before "" + before);
         Npc n = sm.CreateNpc(1, new Mathematics.Vector3(200, 0, 200), 90);
         Console.WriteLine(""npc "" + n.ID + "" "" + n.name + "" "" + n.Position + "" "" + n.AI + "" "" + (sm.GetAllNpc().Count - before));
         Console.WriteLine(""destroyed "" + sm.DestroyNpc(n.ID) + "" "" + (sm.GetAllNpc().Count - before));");
@@ -86,6 +92,51 @@ public class JobPlugin : ScriptPlugin.IPlugin
             Assert.NotEqual("", id);
             Assert.Contains("[Engine] ActObject " + id, output);
             Assert.Contains("destroyed True 0", output);
+            // every debug line and point the NPC drew is released when it is destroyed
+            string npcOutput = output.Substring(output.IndexOf("npcs before"));
+            string[] created = Regex.Matches(npcOutput, @"\[Engine\] Create((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray();
+            Assert.NotEmpty(created);
+            Assert.Equal(created, Regex.Matches(npcOutput, @"\[Engine\] Destroy((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray());
+        }
+
+        [Fact]
+        public void DramaStepForAPlayerOutOfRangeIsSkippedOnlyThisTime()
+        {
+            // the drama and its actor NPC at (5000, 0, 5000), the player at (100, 0, 100), outside the 500 the move-to-player step asks for
+            string output = Run("fire test", @"
+        var pos = new Mathematics.Vector3(5000, 0, 5000);
+        var needs = new System.Collections.Generic.Dictionary<int, DramaActorNpcNeed> { { 0, new DramaActorNpcNeed(new System.Collections.Generic.List<JobType>(), false, DramaActorStaticType.None) } };
+        var move = new DramaAction(0, new DramaMove(DramaMoveType.MoveToPlayer, new Mathematics.Vector3(), 0, 1, 0), null, null, ""hi"", DramaActorStaticType.None, 0);
+        var timeLine = new TimeLine(0, new System.Collections.Generic.List<int>(), new System.Collections.Generic.List<DramaAction> { move });
+        var drama = new Drama(1, ""drama"", pos, 1, 1000, 500, new System.Collections.Generic.List<int>(), needs, new System.Collections.Generic.Dictionary<int, AnchorPoint>(), new System.Collections.Generic.List<TimeLine> { timeLine }, 0, 0, false);
+        drama.SetActorNpcNeed(0, sm.CreateNpc(1, pos, 0));
+        Console.WriteLine(""drama ready "" + drama.CheckReady(new System.Collections.Generic.List<Drama> { drama }, pos, 1000));
+        System.Threading.Thread.Sleep(20);
+        drama.Play();
+        Console.WriteLine(""drama index "" + drama.currentIndex + "" move kept "" + (move.position != null));");
+            Assert.Contains("drama ready True", output);
+            Assert.Contains("drama index 1 move kept True", output);
+        }
+
+        [Fact]
+        public void SceneDestroyDestroysTheOnlyAIs()
+        {
+            string dir = Path.Combine(Host.RunDir, "GameWorld", "GameObject");
+            File.WriteAllText(Path.Combine(dir, "onlyai_template.json"), "{ \"1\": \"\\\\GameWorld\\\\GameObject\\\\onlyai_test.json\" }");
+            File.WriteAllText(Path.Combine(dir, "onlyai_test.json"), "{ \"logic\": {}, \"application\": { \"transform\": { \"position\": [0, 0, 0], \"direction\": 0 } } }");
+            try
+            {
+                string output = Run("fire SceneReady false 7\nfire test\nfire SceneDestroy false 7", @"
+        Console.WriteLine(""onlyai "" + NpcMgr.GetInstance().CreateOnlyAI(1, p.Position, 0).ID);");
+                string id = Regex.Match(output, @"onlyai ([1-9]\d*)").Groups[1].Value;
+                Assert.NotEqual("", id);
+                Assert.Contains("[Engine] DestroyObject " + id, output);
+            }
+            finally
+            {
+                File.Delete(Path.Combine(dir, "onlyai_template.json"));
+                File.Delete(Path.Combine(dir, "onlyai_test.json"));
+            }
         }
 
         [Fact]
