@@ -32,6 +32,14 @@ public class JobPlugin : ScriptPlugin.IPlugin
 }", "frames 1 300\nspawn 1 GameWorld/player.json\nfire PlayerCreated\n" + commands);
         }
 
+        // every debug line and point the engine drew in this output is destroyed in it too
+        static void AssertDebugLinesAndPointsReleased(string output)
+        {
+            string[] created = Regex.Matches(output, @"\[Engine\] Create((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray();
+            Assert.NotEmpty(created);
+            Assert.Equal(created, Regex.Matches(output, @"\[Engine\] Destroy((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray());
+        }
+
         [Fact]
         public void PlayerCreatedBindsLocalPlayerAndDestroyPlayerRemovesIt()
         {
@@ -41,9 +49,7 @@ public class JobPlugin : ScriptPlugin.IPlugin
             Assert.Contains("[UI] S2UI_OnPlayerCreated {X=100, Y=0, Z=100", output);
             Assert.Contains("player 1 rings 2 balance 10 sound 3 skills TrueTrue", output);
             Assert.Contains("player gone True", output);
-            string[] created = Regex.Matches(output, @"\[Engine\] Create((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray();
-            Assert.NotEmpty(created);
-            Assert.Equal(created, Regex.Matches(output, @"\[Engine\] Destroy((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray());
+            AssertDebugLinesAndPointsReleased(output);
         }
 
         [Fact]
@@ -92,11 +98,7 @@ public class JobPlugin : ScriptPlugin.IPlugin
             Assert.NotEqual("", id);
             Assert.Contains("[Engine] ActObject " + id, output);
             Assert.Contains("destroyed True 0", output);
-            // every debug line and point the NPC drew is released when it is destroyed
-            string npcOutput = output.Substring(output.IndexOf("npcs before"));
-            string[] created = Regex.Matches(npcOutput, @"\[Engine\] Create((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray();
-            Assert.NotEmpty(created);
-            Assert.Equal(created, Regex.Matches(npcOutput, @"\[Engine\] Destroy((Line|Point) \d+)").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(h => h).ToArray());
+            AssertDebugLinesAndPointsReleased(output.Substring(output.IndexOf("npcs before")));
         }
 
         [Fact]
